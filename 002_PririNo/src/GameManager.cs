@@ -1,0 +1,191 @@
+using System.Collections;
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    /// <summary>
+    /// Only the first instance registers; a later copy stays active but is never reached through
+    /// instance.
+    /// </summary>
+    public static GameManager instance = null;
+    public double[] lvExp;
+    public bool isTest;  //테스트 여부
+    public GameObject TestText;
+    void Awake()
+    {
+        if (instance == null)
+        {
+            instance = this;
+        }
+    }
+
+    void Start()
+    {
+        if (isTest)
+        {
+            KeyboardCheat();
+        }
+        else
+        {
+            // Copies one entry per source slot, so lvExp must be at least as long as LvExpSetting
+            // or the copy throws.
+            for (int i = 0; i < LvExpDatas.instance.LvExpSetting.Length; i++)
+            {
+                lvExp[i] = LvExpDatas.instance.LvExpSetting[i];
+            }
+            Debug.Log("보석 " + PlayerMananger.instance.gem);
+        }
+
+        StartCoroutine(PlayTime());
+    }
+
+    void LvExpSetting()
+    {
+        int length = 0;
+        // Fills 50 levels from only three source entries: levels 0-2 use entry 0, 3-5 use entry 1,
+        // 6-49 use entry 2, so lvExp needs 50 slots and LvExpSetting at least 3.
+        for (int i = 0; i < 50; i++)
+        {
+            if (i < 3)
+            {
+                length = 0;
+            }
+            else if (i < 6)
+            {
+                length = 1;
+            }
+            else
+            {
+                length = 2;
+            }
+
+            lvExp[i] = LvExpDatas.instance.LvExpSetting[length];
+        }
+    }
+
+    IEnumerator PlayTime()
+    {
+        while (true)
+        {
+            // Runs once per second of real play while the coroutine lives, so PlayCount in
+            // PlayerPrefs counts seconds, not sessions, and keeps growing across runs because
+            // nothing here resets it.
+            PlayerPrefs.SetInt("PlayCount", PlayerPrefs.GetInt("PlayCount") + 1);
+            PlayerMananger.instance.playTime++;
+            // The wait goes through Time.timeScale, so the S key (scale 0) stops this count and D
+            // (0.5) halves its rate.
+            yield return YieldInstructionCache.WaitForSeconds(1.0f);
+        }
+    }
+
+    public void GemCheck()
+    {
+        //게임 오버시 보석 초기화 
+        foreach (ItemList itemList in ItemGetManager.instance.getItemList)
+        {
+            if (itemList.itemName == "보석")
+            {
+                Debug.Log("보석을 얻었나요? " + itemList.gemValue + "개를 얻었습니다.");
+                PlayerMananger.instance.gem += itemList.gemValue;
+
+                // Clearing the name marks this entry as already counted, so a later GemCheck
+                // cannot add the same gems twice; break means only the first gem entry is counted
+                // per call.
+                itemList.itemName = null;
+                break;
+            }
+        }
+    }
+
+    public void ResetGame()
+    {
+        //인게임 캐릭터 초기 상태값으로
+        PlayerMananger.instance.Atk = 1;
+        // Base values come from playerData, while Atk, Lv and Hp are fixed numbers here, so
+        // changing base stats in playerData does not move those three.
+        PlayerMananger.instance.lvUpExp = PlayerMananger.instance.playerData.PlayerBaseLvExp;
+        PlayerMananger.instance.Lv = 1;
+        PlayerMananger.instance.Exp = 0;
+        PlayerMananger.instance.Hp = 10;
+        PlayerMananger.instance.maxHp = PlayerMananger.instance.playerData.PlayerBaseMaxHp;
+        PlayerMananger.instance.hpRegen = 0;
+        PlayerMananger.instance.gem = 0;
+        PlayerMananger.instance.mag = 0;
+        PlayerMananger.instance.cri = 0;
+        PlayerMananger.instance.level = 0;
+        PlayerMananger.instance.attackSpeed = PlayerMananger.instance.playerData.PlayerBaseAtkSpd;
+
+        //무적 시간 끝났는지 확인, 제일 처음 시작할 때는 무적 상태가 아니기 때문에 ItemSlotManager로 gamestart 주기
+        ItemSlotManager.instance.isImmunity = false;
+
+        //탑승형 탈것 끝났는지 확인  
+        VehicleControllButton.instance.Cancel();
+
+        //버튼 삭제
+        VehicleControllButton.instance.isActive(true);
+
+        //스킬 리셋
+        ItemGetManager.instance.ResetSkill();
+
+        //(프리팹)파편 삭제
+        HealObject[] walkerPulim = FindObjectsOfType<HealObject>();
+        // Every HealObject in the scene is removed, not only ones from this run.
+        for (int i = 0; i < walkerPulim.Length; i++)
+        {
+            walkerPulim[i].Dest();
+        }
+    }
+
+    public void ItemAddCheatBtn()
+    {
+        //치트키 눌러서 아이템 하나씩 추가해보기
+        StartCoroutine(ItemGetManager.instance.ItemAddCheat());
+    }
+
+    void KeyboardCheat()
+    {
+        //( 적 하나씩 추가 후 강화 눌러서 수치 변화 있는지 확인해보기
+        Debug.Log("KeyBoard");
+        StartCoroutine(ItemGetManager.instance.ItemAddCheat());
+        TestText.SetActive(true);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        //치트
+        if (Input.GetKeyDown(KeyCode.A))
+        {
+            StartCoroutine(ItemGetManager.instance.ItemAddCheat());
+        }
+        else if (Input.GetKeyDown(KeyCode.S))
+        {
+            Time.timeScale = 0;   //정지
+        }
+        else if (Input.GetKeyDown(KeyCode.D))
+        {
+            Time.timeScale = 0.5f;  //느리게
+        }
+        else if (Input.GetKeyDown(KeyCode.F))
+        {
+            Time.timeScale = 1.0f;  //원래 속도
+        }
+        else if (Input.GetKeyDown(KeyCode.G))
+        {
+            PlayerMananger.instance.gem += 10000;
+        }
+        else if (Input.GetKeyDown(KeyCode.R))
+        {
+            for (int i = 0; i < LvExpDatas.instance.LvExpSetting.Length; i++)
+            {
+                lvExp[i] = LvExpDatas.instance.LvExpSetting[i];
+            }
+            if (isTest)
+            {
+                Debug.Log("KeyBoard");
+                StartCoroutine(ItemGetManager.instance.ItemAddCheat());
+                TestText.SetActive(true);
+            }
+        }
+    }
+}
