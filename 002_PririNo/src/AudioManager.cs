@@ -11,6 +11,14 @@ public class AudioManager : MonoBehaviour
     public AudioSource MessageSource;
 
     public AudioSource GachaEfxSource;
+    public AudioSource clickSFXSource;     //화면 터치 효과음
+
+    public bool isBGM = true;              //배경음 켜짐 여부
+    public float trackVolume               //배경음 볼륨 (BGMSource에 바로 적용)
+    {
+        get { return BGMSource.volume; }
+        set { BGMSource.volume = value; }
+    }
 
     public AudioClip TitleBGM;
     public AudioClip MainBGM;
@@ -107,5 +115,34 @@ public class AudioManager : MonoBehaviour
     {
         this.GachaEfxSource.PlayOneShot(clip);        //GachaEfxSource에서 clip이라는 음악을 틀어준다
 
+    }
+
+    public void PlayBtnSound()   //버튼 효과음
+    {
+        PlayEfx(SelectEfx);
+    }
+    public void PlayComSound()   //합성 효과음
+    {
+        PlayEfx(UpgradeEfx);
+    }
+    public void PlayTabSound()   //탭 전환 효과음
+    {
+        PlayEfx(BtnNo01Efx);
+    }
+
+    /// <summary>
+    /// 옵션의 사운드 설정(BGMSound 0~10, EfxSound 0이면 끔)을 소스에 반영하고 저장한다.
+    /// </summary>
+    public void OptionsVolumeSave()
+    {
+        trackVolume = DataManager.instance.data.BGMSound / 10.0f;
+        isBGM = DataManager.instance.data.BGMSound != 0;
+        foreach (AudioSource efx in new AudioSource[] { EfxSound, RewardSource, ExpGemRewardSource, PanelSource, MessageSource, GachaEfxSource, clickSFXSource })
+        {
+            efx.mute = DataManager.instance.data.EfxSound == 0;
+        }
+        PlayerPrefs.SetInt("BGMSound", DataManager.instance.data.BGMSound);
+        PlayerPrefs.SetInt("EfxSound", DataManager.instance.data.EfxSound);
+        PlayerPrefs.Save();
     }
 }

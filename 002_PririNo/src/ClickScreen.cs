@@ -45,9 +45,9 @@ public class ClickScreen : MonoBehaviour
         }
 
         // The click sound plays only while background music is off.
-        if (!SoundManager.instance.isBGM)
+        if (!AudioManager.instance.isBGM)
         {
-            SoundManager.instance.clickSFXSource.PlayOneShot(SoundManager.instance.clickSFXSource.clip);
+            AudioManager.instance.clickSFXSource.PlayOneShot(AudioManager.instance.clickSFXSource.clip);
         }
 
         // Every tap triggers a full save.

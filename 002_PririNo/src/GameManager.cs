@@ -11,6 +11,26 @@ public class GameManager : MonoBehaviour
     public double[] lvExp;
     public bool isTest;  //테스트 여부
     public GameObject TestText;
+
+    public GameType GameMode = GameType.Normal;
+    public double gold;
+    public double gem;
+    public string maxGoldnGem = "99999999999999";  // 골드/보석 최대치 (14자리, 단위 표시 개수와 같음)
+    public string CommaFormat = "{0:f2}";
+    public float FightGage;     // 팔씨름 게이지 (0 아래로 내려갈 수 있음)
+    public float PlayerHp;
+    public int currentPhase;    // 0 팔씨름, 1 훈련, 2 덤벨, 3 덤벨 카운트
+    public int currentPlayerLv;
+    public int currentStageCount = 1;   // 1부터 시작
+    public int currentTraingTrack;
+    public float dumbbellLiftUpSpeed;
+    public int goldFeverCount;
+    public int expFeverCount;
+    public bool isGoldFever, isExpFever;
+    public bool isAuto, isAdsBuffx2, isAdsExpGold;
+    public bool isGameStart;
+    public bool winCountUp;
+    public bool plusMinusFirst, plusMinusSecond, plusMinusSecondTime, plusMinusThird, plusMinusFourth, plusMinusFifth;
     void Awake()
     {
         if (instance == null)
@@ -33,7 +53,7 @@ public class GameManager : MonoBehaviour
             {
                 lvExp[i] = LvExpDatas.instance.LvExpSetting[i];
             }
-            Debug.Log("보석 " + PlayerMananger.instance.gem);
+            Debug.Log("보석 " + PlayerManager.instance.gem);
         }
 
         StartCoroutine(PlayTime());
@@ -71,7 +91,7 @@ public class GameManager : MonoBehaviour
             // PlayerPrefs counts seconds, not sessions, and keeps growing across runs because
             // nothing here resets it.
             PlayerPrefs.SetInt("PlayCount", PlayerPrefs.GetInt("PlayCount") + 1);
-            PlayerMananger.instance.playTime++;
+            PlayerManager.instance.playTime++;
             // The wait goes through Time.timeScale, so the S key (scale 0) stops this count and D
             // (0.5) halves its rate.
             yield return YieldInstructionCache.WaitForSeconds(1.0f);
@@ -86,7 +106,7 @@ public class GameManager : MonoBehaviour
             if (itemList.itemName == "보석")
             {
                 Debug.Log("보석을 얻었나요? " + itemList.gemValue + "개를 얻었습니다.");
-                PlayerMananger.instance.gem += itemList.gemValue;
+                PlayerManager.instance.gem += itemList.gemValue;
 
                 // Clearing the name marks this entry as already counted, so a later GemCheck
                 // cannot add the same gems twice; break means only the first gem entry is counted
@@ -100,20 +120,20 @@ public class GameManager : MonoBehaviour
     public void ResetGame()
     {
         //인게임 캐릭터 초기 상태값으로
-        PlayerMananger.instance.Atk = 1;
+        PlayerManager.instance.Atk = 1;
         // Base values come from playerData, while Atk, Lv and Hp are fixed numbers here, so
         // changing base stats in playerData does not move those three.
-        PlayerMananger.instance.lvUpExp = PlayerMananger.instance.playerData.PlayerBaseLvExp;
-        PlayerMananger.instance.Lv = 1;
-        PlayerMananger.instance.Exp = 0;
-        PlayerMananger.instance.Hp = 10;
-        PlayerMananger.instance.maxHp = PlayerMananger.instance.playerData.PlayerBaseMaxHp;
-        PlayerMananger.instance.hpRegen = 0;
-        PlayerMananger.instance.gem = 0;
-        PlayerMananger.instance.mag = 0;
-        PlayerMananger.instance.cri = 0;
-        PlayerMananger.instance.level = 0;
-        PlayerMananger.instance.attackSpeed = PlayerMananger.instance.playerData.PlayerBaseAtkSpd;
+        PlayerManager.instance.lvUpExp = PlayerManager.instance.playerData.PlayerBaseLvExp;
+        PlayerManager.instance.Lv = 1;
+        PlayerManager.instance.Exp = 0;
+        PlayerManager.instance.Hp = 10;
+        PlayerManager.instance.maxHp = PlayerManager.instance.playerData.PlayerBaseMaxHp;
+        PlayerManager.instance.hpRegen = 0;
+        PlayerManager.instance.gem = 0;
+        PlayerManager.instance.mag = 0;
+        PlayerManager.instance.cri = 0;
+        PlayerManager.instance.level = 0;
+        PlayerManager.instance.attackSpeed = PlayerManager.instance.playerData.PlayerBaseAtkSpd;
 
         //무적 시간 끝났는지 확인, 제일 처음 시작할 때는 무적 상태가 아니기 때문에 ItemSlotManager로 gamestart 주기
         ItemSlotManager.instance.isImmunity = false;
@@ -134,6 +154,51 @@ public class GameManager : MonoBehaviour
         {
             walkerPulim[i].Dest();
         }
+    }
+
+    /// <summary>
+    /// 저장된 경험치/레벨(PlayerExp, PlayerLv)을 화면에 반영한다. 경험치가 lvExp[레벨] 이상이면 레벨업.
+    /// </summary>
+    public void UpdateExpGold()
+    {
+        int lv = PlayerPrefs.GetInt("PlayerLv");
+        int exp = PlayerPrefs.GetInt("PlayerExp");
+        while (lv + 1 < lvExp.Length && lvExp[lv] > 0 && exp >= lvExp[lv])
+        {
+            exp -= (int)lvExp[lv];
+            lv++;
+        }
+        PlayerPrefs.SetInt("PlayerLv", lv);
+        PlayerPrefs.SetInt("PlayerExp", exp);
+        currentPlayerLv = lv;
+        SaveLoadManager.playerDB.Lv = lv;
+        SaveLoadManager.playerDB.currentExp = lv < lvExp.Length && lvExp[lv] > 0 ? (float)(exp / lvExp[lv]) : 0;
+        UIManager.instance.LvTextUpdate();
+        UIManager.instance.SliderSetting();
+    }
+
+    // 팔씨름 승리: 현재 상대의 골드/경험치 보상을 받고 다음 상대로
+    public void GameWin()
+    {
+        isGameStart = false;
+        PlayerAnimController.instance.IsWinTrue();
+        AudioManager.instance.PlayEfx(AudioManager.instance.ChallengeSuccess);
+        gold += OpponentData.instance.oppoenentGoldReward[currentStageCount];
+        PlayerPrefs.SetInt("PlayerExp", PlayerPrefs.GetInt("PlayerExp") + (int)OpponentData.instance.opponentExpReward[currentStageCount]);
+        UpdateExpGold();
+        if (currentStageCount < OpponentData.instance.opponentLimit)
+        {
+            currentStageCount++;
+        }
+        PlayerManager.instance.OpponentSpriteUpdate();
+    }
+
+    // 팔씨름 패배
+    public void GameLose()
+    {
+        isGameStart = false;
+        PlayerAnimController.instance.IsLoseTrue();
+        AudioManager.instance.PlayEfx(AudioManager.instance.ChallengeFail);
     }
 
     public void ItemAddCheatBtn()
@@ -172,7 +237,7 @@ public class GameManager : MonoBehaviour
         }
         else if (Input.GetKeyDown(KeyCode.G))
         {
-            PlayerMananger.instance.gem += 10000;
+            PlayerManager.instance.gem += 10000;
         }
         else if (Input.GetKeyDown(KeyCode.R))
         {

@@ -559,7 +559,7 @@ public class ItemManager : MonoBehaviour
     {
         // The outgoing kind's counts are saved before currentItemKind changes, so they are stored
         // under that kind's own keys.
-        SoundManager.instance.PlayTabSound();
+        AudioManager.instance.PlayTabSound();
         ItemSumSet(currentItemKind);
         currentItemKind = num;
         ItemSumGet(currentItemKind);
@@ -573,7 +573,7 @@ public class ItemManager : MonoBehaviour
     // 장착
     public void EquipItem(int num)
     {
-        SoundManager.instance.PlayBtnSound();
+        AudioManager.instance.PlayBtnSound();
         switch (currentItemKind)
         {
             case 1:
@@ -597,7 +597,7 @@ public class ItemManager : MonoBehaviour
     // 개별합성
     public void CombineItem(int num)
     {
-        SoundManager.instance.PlayComSound();
+        AudioManager.instance.PlayComSound();
         switch (currentItemKind)
         {
             case 1:
@@ -1025,7 +1025,7 @@ public class ItemManager : MonoBehaviour
     // 일괄합성
     public void CombineAllBtn()
     {
-        SoundManager.instance.PlayComSound();
+        AudioManager.instance.PlayComSound();
         switch (currentItemKind)
         {
             case 1:
@@ -1689,7 +1689,7 @@ public class ItemManager : MonoBehaviour
     //버튼 누를 시 작동
     public void RefineRelicBtn(int num)
     {
-        SoundManager.instance.PlayBtnSound();
+        AudioManager.instance.PlayBtnSound();
         switch (num)
         {
             case 0:

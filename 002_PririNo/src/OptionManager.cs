@@ -216,7 +216,7 @@ public class OptionManager : MonoBehaviour
         // num must be a valid index into LanguageCheck; Start passes the saved language straight
         // in.
         LanguageCheck[num].SetActive(true);
-        SoundManager.instance.OptionsVolumeSave();
+        AudioManager.instance.OptionsVolumeSave();
     }
 
     private void UpdateBGMEfxSound()
@@ -246,7 +246,7 @@ public class OptionManager : MonoBehaviour
             DataManager.instance.data.EfxSound++;
             EfxOffCheck.SetActive(true);
         }
-        SoundManager.instance.OptionsVolumeSave();
+        AudioManager.instance.OptionsVolumeSave();
     }
     public void AdsCouponBtn()
     {
@@ -328,7 +328,7 @@ public class OptionManager : MonoBehaviour
         {
             BGMSlider.value = 0;
             BGMOffCheck.SetActive(false);
-            SoundManager.instance.trackVolume = 0;
+            AudioManager.instance.trackVolume = 0;
         }
         else
         {

@@ -37,6 +37,22 @@ public class PlayerManager : MonoBehaviour
 
     public double criticalAddedPowerSum;
 
+    // 인게임 캐릭터 상태값 (GameManager.ResetGame 에서 초기화)
+    public PlayerData playerData;
+    public double gem;
+    public double Atk;
+    public double lvUpExp;
+    public int Lv;
+    public double Exp;
+    public double Hp;
+    public double maxHp;
+    public double hpRegen;
+    public double mag;
+    public double cri;
+    public int level;
+    public double attackSpeed;
+    public int playTime;    // 플레이 시간(초)
+
     void Awake()
     {
         

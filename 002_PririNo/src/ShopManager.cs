@@ -5,6 +5,7 @@ public class ShopManager : MonoBehaviour
 {
 	private void Awake()
 	{
+		instance = this;
 	}
 
 	private void Start()
@@ -49,6 +50,20 @@ public class ShopManager : MonoBehaviour
 
 	private void Update()
 	{
+	}
+
+	/// <summary>
+	/// 결과 화면 폭죽: 결과 팔(SFB 5)이 떠 있는 동안 0.5초마다 한 발씩, 최대 5발.
+	/// </summary>
+	public System.Collections.IEnumerator fireworkRoutine()
+	{
+		Animator resultArm = PlayerAnimController.instance.GetComponent<Animator>();
+		for (int i = 0; i < 5 && resultArm.GetInteger("SFB") == 5; i++)
+		{
+			resultArm.SetTrigger("Firework");
+			AudioManager.instance.PlayRewardEfx(AudioManager.instance.ChallengeSuccess);
+			yield return YieldInstructionCache.WaitForSeconds(0.5f);
+		}
 	}
 
 	public static ShopManager instance;

@@ -64,6 +64,25 @@ public class UIManager : MonoBehaviour
     public int feverBuff = 1;
     string[] unit = { "", "K", "M", "B", "t", "q", "Q", "s", "S", "O", "N", "d", "U", "D" };
     public Text[] BtnText;
+    public GameObject buyKeyFunc;
+    public GameObject buyChestsFunc;
+
+    // 일일 보상 확인용 저장값 (PlayerPrefs)
+    public int pref_month
+    {
+        get { return PlayerPrefs.GetInt("pref_month"); }
+        set { PlayerPrefs.SetInt("pref_month", value); }
+    }
+    public int pref_day
+    {
+        get { return PlayerPrefs.GetInt("pref_day"); }
+        set { PlayerPrefs.SetInt("pref_day", value); }
+    }
+    public int pref_isDaily
+    {
+        get { return PlayerPrefs.GetInt("pref_isDaily"); }
+        set { PlayerPrefs.SetInt("pref_isDaily", value); }
+    }
     private void Awake()
     {
         instance = this;
@@ -219,6 +238,50 @@ public class UIManager : MonoBehaviour
         FeverEffectObj.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         FeverEffectObj.transform.localPosition = new Vector3(-7.5f, -5f, 0);
         FeverImage.sprite = FeverEffectSprite[0];
+    }
+
+    // 피버 중 이펙트 스프라이트를 차례로 바꿈
+    IEnumerator TeverModeSpriteChange()
+    {
+        for (int i = 0; isFever; i = (i + 1) % FeverEffectSprite.Length)
+        {
+            FeverImage.sprite = FeverEffectSprite[i];
+            yield return YieldInstructionCache.WaitForSeconds(0.1f);
+        }
+    }
+
+    // 피버 게이지 색을 투명에서 feverColor 까지 서서히 나타냄
+    IEnumerator UiFadeIn()
+    {
+        for (float a = 0; a < feverColor.a; a += Time.deltaTime)
+        {
+            FeverSliderFill.color = new Color(feverColor.r, feverColor.g, feverColor.b, a);
+            yield return null;
+        }
+        FeverSliderFill.color = feverColor;
+    }
+
+    // 피버 게이지 색을 투명해질 때까지 서서히 지움
+    IEnumerator UiFadeOut()
+    {
+        for (float a = FeverSliderFill.color.a; a > 0; a -= Time.deltaTime)
+        {
+            FeverSliderFill.color = new Color(feverColor.r, feverColor.g, feverColor.b, a);
+            yield return null;
+        }
+        FeverSliderFill.color = new Color(feverColor.r, feverColor.g, feverColor.b, 0);
+    }
+
+    // 피버 동안 이펙트를 시작 위치에서 오른쪽으로 움직이며 서서히 나타냄 (끝나면 FeverMode 가 되돌림)
+    IEnumerator FeverSkillVfxMove()
+    {
+        SpriteRenderer vfx = FeverEffectObj.GetComponent<SpriteRenderer>();
+        while (isFever)
+        {
+            FeverEffectObj.transform.localPosition += new Vector3(2f * Time.deltaTime, 0, 0);
+            vfx.color = new Color(1, 1, 1, Mathf.Min(1, vfx.color.a + Time.deltaTime));
+            yield return null;
+        }
     }
 
     void UpdateGoldGemText()

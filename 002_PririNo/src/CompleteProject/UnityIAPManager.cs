@@ -287,8 +287,8 @@ namespace CompleteProject
                         // no purchases are available to be restored.
                         DailyRewardPanel.IsSucceedRewards = true;
                         DailyRewardPanel.rewardCompleteCheck = true;
-                    UIController.instance.buyKeyFunc.SetActive(false);
-                    UIController.instance.buyChestsFunc.SetActive(false);
+                    UIManager.instance.buyKeyFunc.SetActive(false);
+                    UIManager.instance.buyChestsFunc.SetActive(false);
                         Debug.Log("RestorePurchases continuing: " + result + ". If no further messages, no purchases available to restore.");
                     });
                 }

@@ -29,57 +29,57 @@ namespace Assets.UTime
                 month = time.Month;
                 day = time.Day;
                 hour = time.Hour;
-                if (UIController.instance.pref_month != 0)
+                if (UIManager.instance.pref_month != 0)
                 {
-                    if (UIController.instance.pref_month == month)
+                    if (UIManager.instance.pref_month == month)
                     {
-                        if (((day - UIController.instance.pref_day + ((month % 2 == 1) ? 31 : 30)) % (month % 2 == 1 ? 31 : 30)) >= 1)
+                        if (((day - UIManager.instance.pref_day + ((month % 2 == 1) ? 31 : 30)) % (month % 2 == 1 ? 31 : 30)) >= 1)
                         {
-                            UIController.instance.pref_isDaily = 1;
+                            UIManager.instance.pref_isDaily = 1;
                         }
                         else
                         {
-                            UIController.instance.pref_isDaily = 0;
+                            UIManager.instance.pref_isDaily = 0;
                         }
                     }
-                    else if ((UIController.instance.pref_month == month + 1) || ((month == 1) && UIController.instance.pref_month == 12))
+                    else if ((UIManager.instance.pref_month == month + 1) || ((month == 1) && UIManager.instance.pref_month == 12))
                     {
                         {
-                            if ((day + (((UIController.instance.pref_month % 2 == 1) ? 31 : 30) - UIController.instance.pref_day) >= 1))
+                            if ((day + (((UIManager.instance.pref_month % 2 == 1) ? 31 : 30) - UIManager.instance.pref_day) >= 1))
                             {
-                                UIController.instance.pref_isDaily = 1;
+                                UIManager.instance.pref_isDaily = 1;
                             }
                             else
                             {
-                                UIController.instance.pref_isDaily = 0;
+                                UIManager.instance.pref_isDaily = 0;
                             }
                         }
                     }
-                    else if ((UIController.instance.pref_month == month - 1) || ((month == 12) && UIController.instance.pref_month == 1))
+                    else if ((UIManager.instance.pref_month == month - 1) || ((month == 12) && UIManager.instance.pref_month == 1))
                     {
-                        if (((day - UIController.instance.pref_day + ((month % 2 == 1) ? 31 : 30)) % (month % 2 == 1 ? 31 : 30)) >= 1)
+                        if (((day - UIManager.instance.pref_day + ((month % 2 == 1) ? 31 : 30)) % (month % 2 == 1 ? 31 : 30)) >= 1)
                         {
-                            UIController.instance.pref_isDaily = 1;
+                            UIManager.instance.pref_isDaily = 1;
                         }
                         else
                         {
-                            UIController.instance.pref_isDaily = 0;
+                            UIManager.instance.pref_isDaily = 0;
                         }
                     }
                     else
                     {
-                        UIController.instance.pref_isDaily = 1;
+                        UIManager.instance.pref_isDaily = 1;
                     }
                 }
                 else
                 {
-                    UIController.instance.pref_isDaily = 1;
+                    UIManager.instance.pref_isDaily = 1;
                 }
             }
 
 
 
-            if (success && UIController.instance.pref_isDaily == 1)
+            if (success && UIManager.instance.pref_isDaily == 1)
             {
                 GameObject.Find("DailyRewardPanel").GetComponent<DailyRewardPanel>().panel.SetActive(true);
             }

@@ -19,7 +19,7 @@ namespace Samples.Purchasing.Core.InitializeGamingServices
 
         void Awake()
         {
-
+            Initialize(OnSuccess, OnError);
         }
 
         void Initialize(Action onSuccess, Action<string> onError)

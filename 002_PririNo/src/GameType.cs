@@ -1,0 +1,6 @@
+// 게임 모드
+public enum GameType
+{
+    Normal,
+    Hardcore
+}

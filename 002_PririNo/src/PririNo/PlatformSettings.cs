@@ -1,0 +1,6 @@
+namespace PririNo
+{
+    public class PlatformSettings
+    {
+    }
+}

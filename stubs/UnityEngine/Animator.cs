@@ -1,0 +1,35 @@
+// Stand-in for Unity's engine (UnityEngine.Animator, AnimatorStateInfo): there are no animation clips
+// here; parameters are kept, a trigger is kept as a set flag, and Play makes the named state current
+// with a length of one second of scaled time.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct AnimatorStateInfo
+    {
+        internal string stateName;
+        public float normalizedTime { get; internal set; }
+        public bool IsName(string name) => stateName == name;
+    }
+
+    public class Animator : Behaviour
+    {
+        public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public string currentState { get; private set; } = "";
+        double stateStart;
+
+        public void SetBool(string name, bool value) => parameters[name] = value;
+        public void SetInteger(string name, int value) => parameters[name] = value;
+        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
+        public void SetTrigger(string name) => parameters[name] = true;
+
+        public void Play(string stateName)
+        {
+            currentState = stateName;
+            stateStart = Time.now;
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
+            new AnimatorStateInfo { stateName = currentState, normalizedTime = (float)(Time.now - stateStart) };
+    }
+}
