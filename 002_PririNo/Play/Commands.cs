@@ -63,7 +63,7 @@ public class Commands
     }
 
     // Path: Type.member then .member or [i] steps; the last step's owner and member are handed back for set.
-    object Resolve(string path, out object owner, out MemberInfo member, out int index)
+    static object Resolve(string path, out object owner, out MemberInfo member, out int index)
     {
         var steps = path.Replace("[", ".[").Split('.');
         var type = FindType(steps[0]);
@@ -102,6 +102,8 @@ public class Commands
     {
         if (type.IsEnum) return Enum.Parse(type, text);
         if (type == typeof(string)) return text;
+        if (type == typeof(Vector3)) { var v = text.Split(',').Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray(); return new Vector3(v[0], v[1], v[2]); }   // x,y,z
+        if (typeof(Object).IsAssignableFrom(type)) return Resolve(text, out _, out _, out _);   // an object reference, given by its path
         return System.Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
     }
 

@@ -42,7 +42,9 @@ public static class Scene
         { "AchieveManager.NameText", 5 }, { "AchieveManager.InfoText", 5 }, { "AchieveManager.BtnText", 5 },
         { "AchieveManager.BtnImage", 5 }, { "AdsBuffManager.AdsBtnImage", 3 }, { "AdsBuffManager.AdsBtnText", 3 },
         { "AdsBuffManager.AdsNameText", 3 }, { "AdsBuffManager.AdsInfoText", 3 }, { "PlayerController.HandSprite", 4 },
-        { "PlayerController.HandColorSprite", 4 },
+        { "PlayerController.HandColorSprite", 4 }, { "PlayerController.DestiPos", 3 },
+        { "BJChallengeManager.BgImage", 9 }, { "BJChallengeManager.BjImage", 9 }, { "BJChallengeManager.BtnImage", 9 }, { "BJChallengeManager.BjSprite", 9 },
+        { "BJChallengeManager.BjNameText", 9 }, { "BJChallengeManager.GemRewardText", 9 }, { "BJChallengeManager.BtnText", 9 }, { "BJChallengeManager.LockFrame", 9 },
     };
 
     // The Inspector's values that the jobs need.
@@ -51,6 +53,8 @@ public static class Scene
         "BJChallengeManager.gradeCount 9", "PlayerManager.playerMaxLv 150", "UpgradeManager.BtnText[5].text 강화하기 (30 Gem)",
         "PlayerController.dumbbellLiftUpInitSpeed 1", "PlayerController.dumbbellLiftUpSpeed 0.5", "PlayerController.dumbbellLiftUpMaxSpeedLimit 3",
         "AdsBuffManager.adsCoolTimeMax 360",
+        "PlayerController.winPosY 4", "PlayerController.losePosY -4", "PlayerController.DestiPos[0].localPosition -2,4,0",
+        "PlayerController.DestiPos[1].localPosition 0,4,0", "PlayerController.DestiPos[2].localPosition 2,4,0", "PlayerController.DestiPos[0].localScale 0.5,0.5,1",
     };
 
     public static void Build()
@@ -90,10 +94,18 @@ public static class Scene
                 text.transform.SetParent(language);
             }
             Find<PlayerAnimController>().gameObject.AddComponent<Animator>();
+            Find<MessageManager>().Message.transitions["Re"] = "MissionClear";   // the message controller: Re plays the message
+            Find<AudioManager>().clickSFXSource.clip = new AudioClip { name = "ClickSFX" };
             Find<UIManager>().FeverEffectObj.AddComponent<SpriteRenderer>();
-            foreach (var opponent in Find<PlayerManager>().OpponentSprite) opponent.gameObject.AddComponent<SpriteRenderer>();
+            foreach (var locked in Find<UpgradeManager>().LcokImage) locked.SetActive(false);   // saved hidden: Start shows those above the level
+            foreach (var opponent in Find<PlayerManager>().OpponentSprite) opponent.gameObject.AddComponent<SpriteRenderer>().sprite = new Sprite { name = opponent.name };
             var input = Find<OptionManager>().inputField;
             input.placeholder = (UnityEngine.UI.Text)Fresh(typeof(UnityEngine.UI.Text), input, "Placeholder");
+            // Panels and buttons the scene file saves closed.
+            var options = Find<OptionManager>();
+            foreach (var closed in new[] { options.OptionPanel, options.ExitPanel, options.CouponAdsBtn, GameObject.Find("DailyRewardPanel").GetComponent<DailyRewardPanel>().panel })
+                closed.SetActive(false);
+            foreach (var closed in Find<DailyRewardManager>().CheckImage.Append(Find<DailyRewardManager>().DailyRewardPanel)) closed.SetActive(false);
         });
     }
 

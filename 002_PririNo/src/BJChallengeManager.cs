@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Holds per-player progress on the ladder of challenge opponents and fills the challenge panel
-/// from it. BJSetting must run before the panel is updated, since it allocates every array to
+/// from it. BJSetting must run before the panel is updated, since it allocates the data arrays to
 /// gradeCount.
 /// </summary>
 public class BJChallengeManager : MonoBehaviour
@@ -116,17 +116,6 @@ public class BJChallengeManager : MonoBehaviour
         bjName = new string[gradeCount];
         BjSkinColor = new Color[gradeCount];
         BjGradeColor = new Color[gradeCount];
-
-        // These UI arrays are created empty here, so their elements stay null until something else
-        // fills them before UpdateBjChallengePanel reads them.
-        BgImage = new Image[gradeCount];
-        BjImage = new Image[gradeCount];
-        BtnImage = new Image[gradeCount];
-        BjSprite = new Sprite[gradeCount];
-        BjNameText = new Text[gradeCount];
-        GemRewardText = new Text[gradeCount];
-        BtnText = new Text[gradeCount];
-        LockFrame = new GameObject[gradeCount];
 
         BjNameGradeSetting();
         UpdateBjChallengePanel();

@@ -124,7 +124,8 @@ public class OpponentData : MonoBehaviour
                 stageColor[i] = NetworkNameManager.instance.stageColor[i - 1];
                 // Every block of ten stages takes the name and colour at the last index of the
                 // previous block. For example, i = 25 writes stage 3 from index 19. For i below
-                // 10, (i / 10) * 10 - 1 is -1.
+                // 10 there is no previous block, so stage 1 keeps its default.
+                if (i < 10) continue;
                 challengeStageName[i / 10 + 1] = NetworkNameManager.instance.ogerName[(i / 10) * 10 - 1];
                 ChallengeStageColor[i / 10 + 1] = NetworkNameManager.instance.stageColor[(i / 10) * 10 - 1];
             }

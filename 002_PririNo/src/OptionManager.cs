@@ -127,11 +127,11 @@ public class OptionManager : MonoBehaviour
             // This local hides the recoverNum field, so the field is never set here.
             int recoverNum = dataList.Length;
 
-            for (int i = 0; i < recoverNum; i++)
+            for (int i = 1; i < recoverNum; i++)
             {
                 string[] recoverData = dataList[i].Split("\t"[0]);
-                // Every row's first column must parse as an int, a header row included, or the
-                // loop throws.
+                // Row 0 is the "tick" header; every other row's first column must parse as an int,
+                // or the loop throws.
                 if (userCode == int.Parse(recoverData[0]))
                 {
                     RecoverFun(int.Parse(recoverData[1]));

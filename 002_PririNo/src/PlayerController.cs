@@ -21,9 +21,9 @@ public partial class PlayerController : MonoBehaviour
 
     public GameObject OpponentArmIK;
 
-    private float startPosY;
-    private float winPosY;
-    private float losePosY;
+    [SerializeField] private float startPosY;
+    [SerializeField] private float winPosY;
+    [SerializeField] private float losePosY;
     private float opponentArmStartPosY;
     private float opponentArmLosePosY;
 

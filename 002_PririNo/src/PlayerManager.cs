@@ -65,7 +65,7 @@ public class PlayerManager : MonoBehaviour
     void Start()
     {
         PlayerManager.instance = this.GetComponent<PlayerManager>();
-        
+        StartCoroutine(PlayerHpRestore());
     }
 
     /// <summary>

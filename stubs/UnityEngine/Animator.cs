@@ -1,6 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine.Animator, AnimatorStateInfo): there are no animation clips
-// here; parameters are kept, a trigger is kept as a set flag, and Play makes the named state current
-// with a length of one second of scaled time.
+// here; parameters are kept, a trigger is kept as a set flag (and starts the state a transition names),
+// and Play makes the named state current with a length of one second of scaled time.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -21,7 +21,13 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
-        public void SetTrigger(string name) => parameters[name] = true;
+        // The controller's transitions from any state: a trigger that starts the named state.
+        public readonly Dictionary<string, string> transitions = new Dictionary<string, string>();
+        public void SetTrigger(string name)
+        {
+            parameters[name] = true;
+            if (transitions.TryGetValue(name, out string state)) Play(state);
+        }
 
         public void Play(string stateName)
         {

@@ -34,6 +34,14 @@ public class Game : IDisposable
 
     public string Get(string path) => Run("get " + path).Trim().Split('\n')[^1].Split(" = ", 2)[1].Trim();
 
+    // Starts the program again on the same save folder.
+    public void Restart()
+    {
+        EngineLoop.Reset();
+        Scene.Build();
+        EngineLoop.Frame();
+    }
+
     public void Dispose()
     {
         EngineLoop.Reset();
