@@ -12,12 +12,9 @@ public class SaveLoadManager : MonoBehaviour
     void Awake()
     {
         instance = this;
-        // 지난번 Save() 가 남긴 기록을 읽어온다
+        // 지난번 Save() 가 남긴 기록을 읽어온다 (없으면 새 기록)
         path = Application.persistentDataPath + "/playerDB.json";
-        if (File.Exists(path))
-        {
-            playerDB = JsonSerializer.Deserialize<PlayerDB>(File.ReadAllText(path), options);
-        }
+        playerDB = File.Exists(path) ? JsonSerializer.Deserialize<PlayerDB>(File.ReadAllText(path), options) : new PlayerDB();
     }
 
     public void Save()

@@ -56,7 +56,6 @@ public class HudShopTests
     [Fact]
     public void Upgrade_SpendsTheShownCostAndRaisesTheDegree()
     {
-        SaveLoadManager.playerDB = new PlayerDB();
         using var game = new Game();
         game.Run("set GameManager.gold 1000", "frames 1");
         Assert.Equal("강화하기 (1.00 G)", game.Get("UpgradeManager.BtnText[0]"));
@@ -73,7 +72,6 @@ public class HudShopTests
     [Fact]
     public void Upgrade_TooLittleGoldChangesNothing_SlotsLockByLevel()
     {
-        SaveLoadManager.playerDB = new PlayerDB();
         using var game = new Game();
         Assert.Equal("inactive | active | active | active | active", game.Get("UpgradeManager.LcokImage"));
         game.Run("set GameManager.gold 96", "call UpgradeManager.UpgradeBtn 2", "frames 1");
