@@ -114,7 +114,7 @@ public class Commands
         else PlayerPrefs.SetString(key, text);
     }
 
-    public static string Show(object value) => value switch
+    static string Show(object value) => value switch
     {
         null => "null",
         Object o when !o => "null",

@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 
 public static class Scene
 {
-    public static readonly Assembly Game = typeof(GameManager).Assembly;
+    static readonly Assembly Game = typeof(GameManager).Assembly;
     public static readonly Assembly[] Assemblies = { Game, typeof(Unity.Services.Core.Environments.Internal.IEnvironments).Assembly };
 
     // Script Execution Order settings.
@@ -19,7 +19,7 @@ public static class Scene
     };
 
     // Inspector array sizes the callers need; other arrays get DefaultLength items.
-    public const int DefaultLength = 10;
+    const int DefaultLength = 10;
     static readonly Dictionary<string, int> Lengths = new Dictionary<string, int>
     {
         { "GameManager.lvExp", 151 }, { "UpgradeManager.BtnText", 6 }, { "UpgradeManager.BtnImage", 6 },
@@ -111,10 +111,9 @@ public static class Scene
 
     static T Find<T>() where T : Object => (T)Object.FindObjectOfType(typeof(T));
 
-    static Transform Children(Transform parent, int count)
+    static void Children(Transform parent, int count)
     {
         for (int i = 0; i < count; i++) new GameObject(parent.name + "/" + i).transform.SetParent(parent);
-        return parent;
     }
 
     // What the Inspector would hold: fresh objects for references, the scene's component for a game type.
@@ -122,7 +121,7 @@ public static class Scene
     {
         foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         {
-            if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null) continue;
+            if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null) continue;
             var type = f.FieldType;
             if (type.IsArray)
             {

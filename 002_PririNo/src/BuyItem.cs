@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//산 장비를 들고 씬을 넘어가는 오브젝트
+//산 장비의 장착 상태
 public class BuyItem : MonoBehaviour
 {
     public static BuyItem instance;
@@ -8,7 +8,6 @@ public class BuyItem : MonoBehaviour
     void Awake()
     {
         instance = this;
-        DontDestroyOnLoad(gameObject);
     }
 
     /// <summary>

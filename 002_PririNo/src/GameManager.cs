@@ -172,7 +172,7 @@ public class GameManager : MonoBehaviour
         PlayerPrefs.SetInt("PlayerExp", exp);
         currentPlayerLv = lv;
         SaveLoadManager.playerDB.Lv = lv;
-        SaveLoadManager.playerDB.currentExp = lv < lvExp.Length && lvExp[lv] > 0 ? (float)(exp / lvExp[lv]) : 0;
+        SaveLoadManager.playerDB.currentExp = lvExp[lv] > 0 ? (float)(exp / lvExp[lv]) : 0;
         UIManager.instance.LvTextUpdate();
         UIManager.instance.SliderSetting();
     }

@@ -21,7 +21,7 @@ public partial class PlayerController : MonoBehaviour
 
     public GameObject OpponentArmIK;
 
-    [SerializeField] private float startPosY;
+    private float startPosY;
     [SerializeField] private float winPosY;
     [SerializeField] private float losePosY;
     private float opponentArmStartPosY;

@@ -12,7 +12,7 @@ namespace UnityEngine.Networking
     {
         static readonly HttpClient client = new HttpClient();
 
-        public string url;
+        string url;
         public DownloadHandlerBuffer downloadHandler = new DownloadHandlerBuffer();
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get; private set; }

@@ -61,7 +61,6 @@ namespace UnityEngine.Purchasing
         public string id;
         public string storeSpecificId;
         public ProductType type;
-        public IDs storeIDs;
     }
 
     public class Product
@@ -90,7 +89,7 @@ namespace UnityEngine.Purchasing
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
             // This store is neither Apple's nor Google's: it sells under the general id.
-            products.Add(new ProductDefinition { id = id, storeSpecificId = id, type = type, storeIDs = storeIDs });
+            products.Add(new ProductDefinition { id = id, storeSpecificId = id, type = type });
             return this;
         }
     }

@@ -1,5 +1,5 @@
 // Stands in for the server-time client UTimeFun calls (Client.GetServerTime of the UTime asset):
-// the replacement answers with this machine's clock, or with the error it met reading it.
+// the replacement answers with this machine's clock.
 using System;
 
 namespace Assets.UTime
@@ -8,17 +8,7 @@ namespace Assets.UTime
     {
         public static void GetServerTime(Action<bool, string, DateTime> callback)
         {
-            DateTime now;
-            try
-            {
-                now = DateTime.Now;
-            }
-            catch (Exception e)
-            {
-                callback(false, e.Message, default(DateTime));
-                return;
-            }
-            callback(true, null, now);
+            callback(true, null, DateTime.Now);
         }
     }
 }

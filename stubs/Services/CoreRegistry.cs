@@ -21,9 +21,9 @@ namespace Unity.Services.Core.Internal
     {
         public static CoreRegistry Instance { get; } = new CoreRegistry();
 
-        public readonly List<IInitializablePackage> Packages = new List<IInitializablePackage>();
+        internal readonly List<IInitializablePackage> Packages = new List<IInitializablePackage>();
         /// <summary>Registered components in registration order; a later one of the same type replaces the earlier.</summary>
-        public readonly List<IServiceComponent> Components = new List<IServiceComponent>();
+        readonly List<IServiceComponent> Components = new List<IServiceComponent>();
         /// <summary>The options of the running (or last) initialisation.</summary>
         public InitializationOptions Options { get; internal set; }
 

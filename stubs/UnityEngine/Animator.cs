@@ -15,7 +15,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public string currentState { get; private set; } = "";
+        string currentState = "";
         double stateStart;
 
         public void SetBool(string name, bool value) => parameters[name] = value;

@@ -24,8 +24,8 @@ namespace UnityEngine
                 ? p
                 : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PririNo");
 
-        // A desktop player; the host may set another platform.
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        // A desktop player.
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 
         public static void OpenURL(string url)
         {
@@ -44,6 +44,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.WriteLine(message ?? "Null");
         public static void LogError(object message) => Console.WriteLine("Error: " + (message ?? "Null"));
-        public static void LogException(Exception exception) => Console.WriteLine(exception.GetType().Name + ": " + exception.Message);
+        internal static void LogException(Exception exception) => Console.WriteLine(exception.GetType().Name + ": " + exception.Message);
     }
 }

@@ -14,10 +14,7 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
+    public class Behaviour : Component { }
 
     public class Transform : Component
     {
@@ -25,7 +22,7 @@ namespace UnityEngine
         Transform parentField;
 
         public Vector3 localPosition { get; set; }
-        public Vector3 localScale { get; set; } = Vector3.one;
+        public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
         public Vector3 position
         {

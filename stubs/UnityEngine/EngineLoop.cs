@@ -49,7 +49,7 @@ namespace UnityEngine
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static List<Timer> timers = new List<Timer>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
-        internal static List<(Object obj, double at)> destroyQueue = new List<(Object, double)>();
+        internal static List<Object> destroyQueue = new List<Object>();
         static List<MonoBehaviour> pending;   // not null while LoadScene builds
         static int frame;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -82,9 +82,9 @@ namespace UnityEngine
                 if (m.started && Live(m)) Call(m, "Update");
             RunTimers();
             RunCoroutines();
-            var due = destroyQueue.Where(d => Time.now + Eps >= d.at).ToList();
-            destroyQueue.RemoveAll(due.Contains);
-            foreach (var d in due) DestroyNow(d.obj);
+            var due = destroyQueue.ToList();
+            destroyQueue.Clear();
+            foreach (Object d in due) DestroyNow(d);
             Input.EndFrame();
         }
 
@@ -107,7 +107,7 @@ namespace UnityEngine
         static List<MonoBehaviour> Ordered(IEnumerable<MonoBehaviour> list) =>
             list.OrderBy(m => ExecutionOrder(m.GetType())).ToList();
 
-        static bool Live(MonoBehaviour m) => !m.destroyed && m.enabled && m.gameObject.activeInHierarchy;
+        static bool Live(MonoBehaviour m) => !m.destroyed && m.gameObject.activeInHierarchy;
 
         // New behaviours, or behaviours whose object just became active: Awake once, then OnEnable.
         internal static void Created(List<MonoBehaviour> list)

@@ -35,7 +35,7 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public bool activeSelf => activeSelfField;
-        public bool activeInHierarchy => activeSelfField && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => activeSelfField && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {

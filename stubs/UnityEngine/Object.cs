@@ -25,10 +25,10 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Object other ? this == other : o == null && IsNull(this);
         public override int GetHashCode() => base.GetHashCode();
 
-        // Unity destroys at the end of the current frame (after t seconds of scaled time when given).
-        public static void Destroy(Object obj, float t = 0f)
+        // Unity destroys at the end of the current frame.
+        public static void Destroy(Object obj)
         {
-            if (!IsNull(obj)) EngineLoop.destroyQueue.Add((obj, Time.now + t));
+            if (!IsNull(obj)) EngineLoop.destroyQueue.Add(obj);
         }
 
         // EngineLoop.LoadScene keeps the object; as in Unity this works for root objects only.

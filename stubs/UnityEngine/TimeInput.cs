@@ -7,7 +7,6 @@ namespace UnityEngine
     public static class Time
     {
         internal static double now;
-        public static float time => (float)now;
         public static float deltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
 
