@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 public class AdsCoupon : MonoBehaviour
 {
@@ -9,11 +10,17 @@ public class AdsCoupon : MonoBehaviour
         Instance = this;
     }
 
-    //쿠폰 광고 보기: 광고 모듈이 없는 빌드라 광고는 곧바로 끝까지 본 것으로 처리되고 쿠폰 보상 단계로
+    //쿠폰 광고 보기: 끝까지 보면 쿠폰 보상 단계로
     public void Ads()
     {
-        Debug.Log("쿠폰 광고 시청 완료");
-        OptionManager.instance.isAdsCoupon = true;
-        OptionManager.instance.CuponRward();
+        Advertisement.Show("coupon", watched =>
+        {
+            if (watched)
+            {
+                Debug.Log("쿠폰 광고 시청 완료");
+                OptionManager.instance.isAdsCoupon = true;
+                OptionManager.instance.CuponRward();
+            }
+        });
     }
 }

@@ -1,7 +1,15 @@
-// Stands in for UnityEngine.Advertisements (the ads package): the game's first commit only names the
-// namespace in a `using`, so the namespace is all it needs. A namespace exists in an assembly
-// only through a type, hence the one internal marker below.
+// Stands in for UnityEngine.Advertisements (the ads package): there is no ad network here, so a shown
+// ad is printed and reported as watched to the end at once.
+using System;
+
 namespace UnityEngine.Advertisements
 {
-    static class NamespaceMarker { }
+    public static class Advertisement
+    {
+        public static void Show(string placementId, Action<bool> onFinished)
+        {
+            Debug.Log("Advertisement.Show: " + placementId);
+            onFinished(true);
+        }
+    }
 }
