@@ -48,13 +48,12 @@ public class Commands
         Scene.Assemblies.Concat(new[] { typeof(GameObject).Assembly }).SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == name || t.FullName == name)
         ?? throw new ArgumentException("no type " + name);
 
-    // A button's On Click or the editor's context menu: public or [ContextMenu] methods of the scene's component.
+    // A button's On Click, the editor's context menu or an animation event: any method of the scene's component.
     void Call(string path, string[] args)
     {
         int dot = path.LastIndexOf('.');
         var type = FindType(path.Substring(0, dot));
-        var method = type.GetMethods(All).FirstOrDefault(m => m.Name == path.Substring(dot + 1) && m.GetParameters().Length == args.Length
-                         && (m.IsPublic || m.IsDefined(typeof(ContextMenu))))
+        var method = type.GetMethods(All).FirstOrDefault(m => m.Name == path.Substring(dot + 1) && m.GetParameters().Length == args.Length)
                      ?? throw new MissingMethodException(path + " with " + args.Length + " argument(s)");
         var target = method.IsStatic ? null : Object.FindObjectOfType(type);
         var values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();

@@ -53,6 +53,7 @@ public static class Scene
         "BJChallengeManager.gradeCount 9", "PlayerManager.playerMaxLv 150", "UpgradeManager.BtnText[5].text 강화하기 (30 Gem)",
         "PlayerController.dumbbellLiftUpInitSpeed 1", "PlayerController.dumbbellLiftUpSpeed 0.5", "PlayerController.dumbbellLiftUpMaxSpeedLimit 3",
         "AdsBuffManager.adsCoolTimeMax 360",
+        "ItemManager.relicBuff[0] 1.1", "ItemManager.relicBuff[1] 1.2", "ItemManager.relicBuff[2] 1.04", "ItemManager.relicBuff[3] 1.05", "ItemManager.relicBuff[4] 1.06",
         "PlayerController.winPosY 4", "PlayerController.losePosY -4", "PlayerController.DestiPos[0].localPosition -2,4,0",
         "PlayerController.DestiPos[1].localPosition 0,4,0", "PlayerController.DestiPos[2].localPosition 2,4,0", "PlayerController.DestiPos[0].localScale 0.5,0.5,1",
     };
@@ -103,7 +104,7 @@ public static class Scene
             input.placeholder = (UnityEngine.UI.Text)Fresh(typeof(UnityEngine.UI.Text), input, "Placeholder");
             // Panels and buttons the scene file saves closed.
             var options = Find<OptionManager>();
-            foreach (var closed in new[] { options.OptionPanel, options.ExitPanel, options.CouponAdsBtn, GameObject.Find("DailyRewardPanel").GetComponent<DailyRewardPanel>().panel })
+            foreach (var closed in new[] { Find<GameManager>().TestText, options.OptionPanel, options.ExitPanel, options.CouponAdsBtn, GameObject.Find("DailyRewardPanel").GetComponent<DailyRewardPanel>().panel })
                 closed.SetActive(false);
             foreach (var closed in Find<DailyRewardManager>().CheckImage.Append(Find<DailyRewardManager>().DailyRewardPanel)) closed.SetActive(false);
         });

@@ -131,7 +131,7 @@ public class AudioManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 옵션의 사운드 설정(BGMSound 0~10, EfxSound 0이면 끔)을 소스에 반영하고 저장한다.
+    /// 옵션의 사운드 설정(BGMSound 0~10, EfxSound 0이면 끔)을 소스에 반영하고 언어와 함께 저장한다.
     /// </summary>
     public void OptionsVolumeSave()
     {
@@ -143,6 +143,7 @@ public class AudioManager : MonoBehaviour
         }
         PlayerPrefs.SetInt("BGMSound", DataManager.instance.data.BGMSound);
         PlayerPrefs.SetInt("EfxSound", DataManager.instance.data.EfxSound);
+        PlayerPrefs.SetInt("Language", DataManager.instance.data.Language);
         PlayerPrefs.Save();
     }
 }

@@ -49,6 +49,10 @@ public class DataManager : MonoBehaviour
         {
             instance = this;
             DontDestroyOnLoad(gameObject);
+            // 저장된 옵션 (AudioManager.OptionsVolumeSave)
+            data.Language = PlayerPrefs.GetInt("Language", data.Language);
+            data.BGMSound = PlayerPrefs.GetInt("BGMSound", data.BGMSound);
+            data.EfxSound = PlayerPrefs.GetInt("EfxSound", data.EfxSound);
         }
         else
         {

@@ -13,8 +13,16 @@ public class GameManager : MonoBehaviour
     public GameObject TestText;
 
     public GameType GameMode = GameType.Normal;
-    public double gold;
-    public double gem;
+    public double gold     // 골드는 PlayerPrefs "Gold" 에 저장된다 (유물 강화도 같은 값을 쓴다)
+    {
+        get { return PlayerPrefs.GetFloat("Gold"); }
+        set { PlayerPrefs.SetFloat("Gold", (float)value); }
+    }
+    public double gem      // 보석은 PlayerManager.gem 하나
+    {
+        get { return PlayerManager.instance.gem; }
+        set { PlayerManager.instance.gem = value; }
+    }
     public string maxGoldnGem = "99999999999999";  // 골드/보석 최대치 (14자리, 단위 표시 개수와 같음)
     public string CommaFormat = "{0:f2}";
     public float FightGage;     // 팔씨름 게이지 (0 아래로 내려갈 수 있음)
@@ -183,7 +191,7 @@ public class GameManager : MonoBehaviour
         isGameStart = false;
         PlayerAnimController.instance.IsWinTrue();
         AudioManager.instance.PlayEfx(AudioManager.instance.ChallengeSuccess);
-        gold += OpponentData.instance.oppoenentGoldReward[currentStageCount];
+        gold += System.Math.Floor(OpponentData.instance.oppoenentGoldReward[currentStageCount]);
         PlayerPrefs.SetInt("PlayerExp", PlayerPrefs.GetInt("PlayerExp") + (int)OpponentData.instance.opponentExpReward[currentStageCount]);
         UpdateExpGold();
         if (currentStageCount < OpponentData.instance.opponentLimit)

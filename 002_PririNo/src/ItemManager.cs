@@ -73,6 +73,11 @@ public class ItemManager : MonoBehaviour
         // The last ItemManager to wake becomes the shared instance. Other code in this class also
         // reaches itself through it, for example ItemManager.instance.itemNum.
         instance = this;
+        BtnWhite = UIManager.instance.BtnWhite;
+        BtnYellow = UIManager.instance.BtnYellow;
+        BtnGreen = UIManager.instance.BtnGreen;
+        BtnRed = UIManager.instance.BtnRed;
+        BtnBlue = UIManager.instance.BtnBlue;
     }
     void Start()
     {
@@ -1863,8 +1868,7 @@ public class ItemManager : MonoBehaviour
         switch (currentItemKind)
         {
             case 1:
-                // The Btn sprite fields are private and never assigned here, so these lines assign
-                // whatever those fields hold.
+                // The Btn sprites are copied from UIManager in Awake.
                 TabBtnImage[0].sprite = BtnYellow;
                 TabBtnImage[1].sprite = BtnWhite;
                 TabBtnImage[2].sprite = BtnWhite;

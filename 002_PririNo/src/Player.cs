@@ -10,7 +10,11 @@ public class Player
     public int GemSubText = 1;      // 0 이면 끔
     public int MaxStage = 100;      // 마지막 스테이지
     public int curser = 1;          // 현재 스테이지
-    public int playerGem;
+    public int playerGem            // 보석은 PlayerManager.gem 하나
+    {
+        get { return (int)PlayerManager.instance.gem; }
+        set { PlayerManager.instance.gem = value; }
+    }
     public int playerCoin;
     public int playerCash;
     // 장비 번호는 종류별로 10, 20, 30, 40 부터 시작

@@ -24,6 +24,10 @@ public class FightPlayerTests
         Assert.Equal("PlayerExp = 54", game.Run("pref PlayerExp").Trim());
         Assert.Equal("Lv.1", game.Get("UIManager.LvText"));
         Assert.Equal("OpponentSprite1", game.Get("PlayerManager.OpponentSkinImage"));
+        for (int i = 0; i < 2; i++) game.Run("set GameManager.isGameStart true", "set PlayerController.PlayerArm.localPosition 2,4,1", "frames 1");
+        game.Run("frames 20");
+        Assert.Equal("1624", game.Get("GameManager.gold"));                  // 400 + 528 + 696, the fractions dropped
+        Assert.Equal("1.6 K(14)", game.Get("UIManager.GoldText"));
     }
 
     [Fact]
@@ -66,7 +70,7 @@ public class FightPlayerTests
     }
 
     [Fact]
-    public void GoldReward_FliesToAShuffledSpotAndIsRemoved()
+    public void Rewards_GoldFliesToAShuffledSpot_ExpToTheMiddle_BothAreRemoved()
     {
         using var game = new Game();
         for (int i = 0; i < 40; i++) game.Run("call PlayerController.GoldRewardSpawn");
@@ -76,15 +80,23 @@ public class FightPlayerTests
         Assert.Equal("(0.75, 0.75, 1.00)", game.Get("PlayerController.ParentsPos.children[7].localScale"));   // towards DestiPos[0]'s scale
         game.Run("frames 16");
         Assert.Equal("0", game.Get("PlayerController.ParentsPos.children.Count"));
+        game.Run("call PlayerController.ExpRewardSpawn", "frames 24");     // an animation event, 0.8 s to DestiPos[1]
+        Assert.Equal("(0.00, 2.00, 0.00)", game.Get("PlayerController.ParentsPos.children[0].localPosition"));
+        game.Run("frames 25");
+        Assert.Equal("0", game.Get("PlayerController.ParentsPos.children.Count"));
     }
 
     [Fact]
-    public void AbilitySum_ReadsTheLevelTable_UnknownLevelChangesNothing()
+    public void AbilitySum_ReadsTheLevelTable_ExpRewardLevelsUp_UnknownLevelChangesNothing()
     {
-        using var game = new Game();
+        using var game = new Game("PlayerExp 95");
         game.Run("call PlayerManager.AbilitySumUpdate");
         Assert.Equal("10 20 1 20 10", string.Join(" ", new[] { "expRewardSum", "goldRewardSum", "powerNextLvSum", "hpNextLvSum", "restoreHpNextLvSum" }
             .Select(m => game.Get("PlayerManager." + m))));
+        game.Run("call PlayerManager.ExpIncrease");                          // an animation event: 95 + 10 passes the 100 of level 0
+        Assert.Equal("PlayerLv = 1", game.Run("pref PlayerLv").Trim());
+        Assert.Equal("PlayerExp = 5", game.Run("pref PlayerExp").Trim());
+        Assert.Equal("Lv.1", game.Get("UIManager.LvText"));
         game.Run("set GameManager.currentPlayerLv 150", "call PlayerManager.AbilitySumUpdate");
         Assert.Equal("3589", game.Get("PlayerManager.expRewardSum"));
         Assert.Equal("125000", game.Get("PlayerManager.goldRewardSum"));
@@ -125,6 +137,7 @@ public class FightPlayerTests
         Assert.Equal("0 0.5 1", string.Join(" ", new[] { "S", "D", "F" }.Select(k => { game.Run("key " + k); return game.Get("Time.timeScale"); })));
         game.Run("set LvExpDatas.instance.LvExpSetting[3] 999", "key R");
         Assert.Equal("999", game.Get("GameManager.lvExp[3]"));
+        Assert.Equal("inactive", game.Get("GameManager.TestText"));
         game.Run("set GameManager.isTest true", "key R", "frames 1");
         Assert.Equal("active", game.Get("GameManager.TestText"));
         Assert.Equal("5", game.Get("ItemGetManager.getItemList.Count"));

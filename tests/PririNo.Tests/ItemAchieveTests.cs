@@ -15,6 +15,7 @@ public class ItemAchieveTests
         game.Run("call ItemManager.CombineAllBtn");
         Assert.StartsWith("Lv.2 | Lv.0 | Lv.1", game.Get("ItemManager.NumText"));
         game.Run("call ItemManager.TabChange 2", "call ItemManager.EquipItem 2");
+        Assert.Equal("BtnWhite | BtnYellow | BtnWhite", game.Get("ItemManager.TabBtnImage"));
         Assert.Equal("HairSprite0 | CostumeSprite2 | ShoseSprite0", game.Get("ItemManager.ItemImage"));
         game.Run("call ItemManager.IsBtnDownBtn 4", "frames 3", "call ItemManager.IsBtnUp");
         Assert.Equal("currentCostume = 4", game.Run("pref currentCostume").Trim());
@@ -40,6 +41,9 @@ public class ItemAchieveTests
         using var game = new Game("Gold 5000.0");
         game.Run("call ItemManager.RefineRelicBtn 0", "call ItemManager.RefineRelicBtn 1", "call ItemManager.RefineRelicBtn 1");
         Assert.Equal("Gold = 750", game.Run("pref Gold").Trim());     // 500, then 1500 and 2250
+        game.Run("frames 20");
+        Assert.Equal("750.00", game.Get("UIManager.GoldText"));
+        Assert.Contains("골드 상승량 + 10.0%", game.Run("get ItemManager.RelicNumText[0]"));   // 1.1 ^ 1
         Assert.Equal("1 | 2 | 0 | 0 | 0", game.Get("ItemManager.RelicLvText"));
         Assert.Equal("Lv. 2 | Lv. 3 | Lv. 1 | Lv. 1 | Lv. 1", game.Get("ItemManager.RelicRefineBtnText"));
         Assert.Contains("골드 상승량 + 18.4%", game.Run("get ItemManager.RelicInfoText[0]"));
@@ -63,8 +67,8 @@ public class ItemAchieveTests
         game.Run("set a_GameData.score 600", "frames 1");
         Assert.Equal("점수 100 달성", game.Get("AchieveManager.NameText[0]"));
         Assert.Equal("500", game.Get("AchieveManager.InfoText[1]"));
-        game.Run("call AchieveManager.GetAchieveRewardBtn 0", "call AchieveManager.GetAchieveRewardBtn 1", "frames 1");
-        Assert.Equal("100", game.Get("a_GameData.playerGem"));     // 40 + 60
+        game.Run("call AchieveManager.GetAchieveRewardBtn 0", "call AchieveManager.GetAchieveRewardBtn 1", "frames 20");
+        Assert.Equal("100.00", game.Get("UIManager.GemText"));     // 40 + 60
         Assert.Equal("10", game.Get("AchieveManager.RewardGemSpawnParent.transform.children.Count"));
         Assert.Equal("보상완료 | 보상완료 | 보상받기 | 보상받기 | 보상받기", game.Get("AchieveManager.BtnText"));
         Assert.Equal("BtnComplete | BtnComplete | BtnOn | BtnOn | BtnOn", game.Get("AchieveManager.BtnImage"));
@@ -76,12 +80,12 @@ public class ItemAchieveTests
         using var game = new Game();
         game.Run("set a_GameData.score 600", "call AchieveManager.GetAchieveRewardBtn 0", "call AchieveManager.GetAchieveRewardBtn 0",
             "call AchieveManager.GetAchieveRewardBtn 2");
-        Assert.Equal("40", game.Get("a_GameData.playerGem"));
+        Assert.Equal("40", game.Get("PlayerManager.gem"));
         Assert.Equal("True | False | False | False | False", game.Get("a_GameData.isAchieveRewardGet"));
         game.Run("set a_ExpLevel.currentLevel[2] 10", "call AchieveManager.IsAchieveBtnDownBtn 2", "frames 2");
-        Assert.Equal("40", game.Get("a_GameData.playerGem"));
+        Assert.Equal("40", game.Get("PlayerManager.gem"));
         game.Run("set a_GameData.score 1000", "frames 2", "call AchieveManager.IsAchieveBtnUp");
-        Assert.Equal("120", game.Get("a_GameData.playerGem"));
+        Assert.Equal("120", game.Get("PlayerManager.gem"));
         Assert.Equal("RewardGem_M(Clone)", game.Get("AchieveManager.RewardGemSpawnParent.transform.children[5].gameObject.name"));
     }
 
@@ -89,8 +93,8 @@ public class ItemAchieveTests
     public void Ads_SpendTwentyFiveGemsPerBuff()
     {
         using var game = new Game();
-        game.Run("set a_GameData.max_Gem 60", "set AutoBtnAutoTouchOff.isTimeStart true", "frames 1", "call AdsBuffManager.AdsBtn 1", "call AdsBuffManager.AdsResult", "frames 1");
-        Assert.Equal("35", game.Get("a_GameData.max_Gem"));
+        game.Run("set PlayerManager.gem 60", "set AutoBtnAutoTouchOff.isTimeStart true", "frames 1", "call AdsBuffManager.AdsBtn 1", "call AdsBuffManager.AdsResult", "frames 20");
+        Assert.Equal("35.00", game.Get("UIManager.GemText"));
         Assert.Equal("inactive", game.Get("DontDestroy.PlayerBoxPanel"));
         Assert.Equal("True", game.Get("AdsBuffManager.isAbilityBuff"));
         Assert.Equal("BuffApply", game.Get("AudioManager.MessageSource.oneShots[0].name"));
@@ -98,7 +102,7 @@ public class ItemAchieveTests
         Assert.Equal("ads_turnoff | ads_turnoff | ads_ok", game.Get("AdsBuffManager.AdsBtnImage"));
         game.Run("call AdsBuffManager.AutoOnOff");
         Assert.Equal("True", game.Get("AdsBuffManager.isAuto"));
-        Assert.Equal("10", game.Get("a_GameData.max_Gem"));
+        Assert.Equal("10", game.Get("PlayerManager.gem"));
         game.Run("call AdsBuffManager.AutoOnOff", "call AdsBuffManager.TurnOffSound");
         Assert.Equal("False", game.Get("AdsBuffManager.isAuto"));
         Assert.Equal("False", game.Get("AutoBtnAutoTouchOff.isTimeStart"));
@@ -111,8 +115,8 @@ public class ItemAchieveTests
     public void Ads_TooFewGemsSpendNothing()
     {
         using var game = new Game();
-        game.Run("set a_GameData.max_Gem 24", "call AdsBuffManager.AdsBtn 2", "frames 1");
-        Assert.Equal("24", game.Get("a_GameData.max_Gem"));
+        game.Run("set PlayerManager.gem 24", "call AdsBuffManager.AdsBtn 2", "frames 1");
+        Assert.Equal("24", game.Get("PlayerManager.gem"));
         Assert.Equal("0", game.Get("AdsBuffManager.adsKind"));
         Assert.Equal("보석 부족", game.Get("AdsBuffManager.AdsBtnText[0]"));
         Assert.Equal("ads_turnoff | ads_turnoff | ads_turnoff", game.Get("AdsBuffManager.AdsBtnImage"));

@@ -87,6 +87,11 @@ public class SheetOptionTests : IDisposable
         game.Run("key Tab");
         Assert.Equal("inactive", game.Get("OptionManager.OptionPanel"));
         Assert.Equal("inactive", game.Get("OptionManager.ExitPanel"));
+        game.Run("call OptionManager.EfxOnOffBtn 0");
+        game.Restart();                                                   // the options come back at the next start
+        Assert.Equal("1 0", game.Get("DataManager.data.Language") + " " + game.Get("DataManager.data.EfxSound"));
+        Assert.Equal("inactive | active", game.Get("OptionManager.LanguageCheck"));
+        Assert.Equal("True", game.Get("AudioManager.EfxSound.mute"));
     }
 
     [Fact]
@@ -102,7 +107,8 @@ public class SheetOptionTests : IDisposable
 
         game.Run("set DataManager.instance.data.equipped_sword 13", "set DataManager.instance.isEquipSword[0] false",
             "set OptionManager.inputField.text 5678", "call OptionManager.UserCodeCheck", "call OptionManager.CuponApplyBtn", "frames 2");
-        Assert.Equal("50", game.Get("DataManager.instance.data.playerGem"));
+        game.Run("frames 20");
+        Assert.Equal("50.00", game.Get("UIManager.GemText"));
         Assert.Equal("0", game.Get("DataManager.instance.data.playerCash"));
         Assert.Equal("10", game.Get("DataManager.instance.data.equipped_sword"));
         Assert.Equal("True", game.Get("DataManager.instance.isEquipSword[0]"));
