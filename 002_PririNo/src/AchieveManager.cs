@@ -116,8 +116,8 @@ public class AchieveManager : MonoBehaviour
     {
         isAchieveBtnDown[num] = true;
         achieveBtnNum = num;
-        // After half a second the flag for the last pressed button is set again, so it stays set
-        // even if it was cleared in between, until the next release.
+        // After half a second the flag for the last pressed button is set again, unless the
+        // button was released before.
         Invoke("IsAchieveBtnDownTrue", 0.5f);
 
 
@@ -129,6 +129,7 @@ public class AchieveManager : MonoBehaviour
 
     public void IsAchieveBtnUp()
     {
+        CancelInvoke("IsAchieveBtnDownTrue");
         for (int i = 0; i < 50; i++)
         {
             isAchieveBtnDown[i] = false;

@@ -100,11 +100,12 @@ public class AdsBuffManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits adsCoolTimeMax + 1 seconds, since the loop also runs when i equals the maximum, and
-    /// clears no buff flag afterward.
+    /// Waits adsCoolTimeMax + 1 seconds, since the loop also runs when i equals the maximum, then
+    /// clears the flag of the buff kind that started it.
     /// </summary>
     IEnumerator AdsCoolTime()
     {
+        int kind = adsKind;
         int i = 0;
         while (i <= adsCoolTimeMax)
         {
@@ -112,6 +113,8 @@ public class AdsBuffManager : MonoBehaviour
             i += 1;
         }
         Debug.Log("오면안됨");
+        if (kind == 1) isAbilityBuff = false;
+        else isGoldExpBuff = false;
 
     }
 
@@ -121,6 +124,7 @@ public class AdsBuffManager : MonoBehaviour
         // without explicit refresh calls.
         if (a_GameData._instance.max_Gem >= 25)//보석 충분
         {
+            AdsBtnImage[0].sprite = isAuto ? ApplyImage : OnImage;
             AdsBtnText[0].color = new Color(1, 0, 0);    //개별적으로 글짜 색
             AdsBtnText[0].text = "자동터치를 위한 준비";
             AdsBtnText[0].fontSize = 28;

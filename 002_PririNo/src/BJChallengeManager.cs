@@ -235,7 +235,7 @@ public class BJChallengeManager : MonoBehaviour
 
     /// <summary>
     /// Level 0 is the first unbeaten opponent, 1 is the one to challenge now, and anything higher
-    /// is defeated. The loop stops at the first 0, so later entries are left as they are.
+    /// is defeated. The loop stops after the first 0, so later entries are left as they are.
     /// </summary>
     public void UpdateBjChallengePanel()
     {
@@ -265,13 +265,11 @@ public class BJChallengeManager : MonoBehaviour
                     BjNameText[j + 1].text = "";
                     BjImage[j + 1].color = Color.clear;
                 }
-
-                break;
             }
-            else if (bjLv[i] == 1)
+            else if (bjLv[i] == 1 && i < bjLv.Length - 1)
             {
-                // Level 1 shows the next opponent's name and sprite through i+1, so i must be
-                // below the array length minus 1, or i+1 falls outside the arrays.
+                // Level 1 shows the next opponent's name and sprite through i+1; the last grade
+                // has no next one and shows its own, as below.
                 BgImage[i].color = new Color32(255, 255, 0, 255);
                 BgImage[i+1].color = new Color32(255, 255, 0, 255);
                 BjNameText[i].text = bjName[i + 1];
@@ -322,7 +320,7 @@ public class BJChallengeManager : MonoBehaviour
                 BtnText[i].text = "<size=45>방어성공!";
                 BtnText[i].color = Color.gray;
             }
-                
+            if (bjLv[i] == 0) break;
         }
     }
 }

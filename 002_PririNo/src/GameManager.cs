@@ -227,23 +227,23 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         //치트
-        if (Input.GetKeyDown(KeyCode.A))
+        if (isTest && Input.GetKeyDown(KeyCode.A))
         {
             StartCoroutine(ItemGetManager.instance.ItemAddCheat());
         }
-        else if (Input.GetKeyDown(KeyCode.S))
+        else if (isTest && Input.GetKeyDown(KeyCode.S))
         {
             Time.timeScale = 0;   //정지
         }
-        else if (Input.GetKeyDown(KeyCode.D))
+        else if (isTest && Input.GetKeyDown(KeyCode.D))
         {
             Time.timeScale = 0.5f;  //느리게
         }
-        else if (Input.GetKeyDown(KeyCode.F))
+        else if (isTest && Input.GetKeyDown(KeyCode.F))
         {
             Time.timeScale = 1.0f;  //원래 속도
         }
-        else if (Input.GetKeyDown(KeyCode.G))
+        else if (isTest && Input.GetKeyDown(KeyCode.G))
         {
             PlayerManager.instance.gem += 10000;
         }

@@ -90,14 +90,14 @@ public class ItemManager : MonoBehaviour
     /// <summary>
     /// This builds the per-grade bonus tables for all three item kinds, with identical values for
     /// each kind. It must run before anything reads hairBuff or hairItemNumBuff, which is why Start
-    /// calls it first. The arrays must be assigned in the Inspector with at least 25 entries.
+    /// calls it first. The arrays must be assigned in the Inspector with at least 28 entries.
     /// </summary>
     void GradeBuffSetting()
     {
-        // This fills slots 0 to 24 in order, and each count multiplier reads slot i - 1, so the
-        // order cannot be changed. For the first ten slots the multipliers come out as 2, 3, 1, 3,
-        // 4, 6, 7, 1, 3, 6.
-        for (int i = 0; i < 25; i++)
+        // This fills slots 0 to 27 in order, one per grade, and each count multiplier reads slot
+        // i - 1, so the order cannot be changed. For the first ten slots the multipliers come out
+        // as 2, 3, 1, 3, 4, 6, 7, 1, 3, 6.
+        for (int i = 0; i < 28; i++)
         {
             // Per-grade percentage by position within each group of five: position 1 gets 0.05,
             // positions 2 and 3 get 5, and positions 4 and 5 get 25. Example: i = 4 is position 5
@@ -469,8 +469,7 @@ public class ItemManager : MonoBehaviour
     /// <summary>
     /// Total bonus count per kind is the sum over the 28 grades of the item count times that
     /// grade's multiplier. Example: 4 E items at multiplier 2 plus 1 D item at multiplier 3 gives
-    /// 11. The multiplier arrays must hold at least 28 entries, but GradeBuffSetting only fills 0
-    /// to 24, so entries 25 to 27 keep whatever the Inspector holds.
+    /// 11. The multiplier arrays must hold at least 28 entries, all filled by GradeBuffSetting.
     /// </summary>
     public void ItemNumBuffSum()
     {
@@ -568,8 +567,8 @@ public class ItemManager : MonoBehaviour
         ItemSumSet(currentItemKind);
         currentItemKind = num;
         ItemSumGet(currentItemKind);
-        // After a tab switch, slot 3 is the one drawn highlighted, no matter what is equipped.
-        currentEquipItem = 3;
+        // After a tab switch, the new kind's equipped slot is the one drawn highlighted.
+        currentEquipItem = currentItemKind == 1 ? currentHair : currentItemKind == 2 ? currentCostume : currentShose;
         // Held-button state restarts at slot 0 on each tab change.
         ItemManager.instance.itemNum = 0;
         ItemManager.instance.UpdateContinue();
@@ -579,6 +578,7 @@ public class ItemManager : MonoBehaviour
     public void EquipItem(int num)
     {
         AudioManager.instance.PlayBtnSound();
+        currentEquipItem = num;
         switch (currentItemKind)
         {
             case 1:
@@ -606,137 +606,137 @@ public class ItemManager : MonoBehaviour
         switch (currentItemKind)
         {
             case 1:
-                if (hairSumE >= 3)
+                if (num == 0 && hairSumE >= 3)
                 {
                     hairSumE -= 3;
                     hairSumD += 1;
                 }
-                else if (hairSumD >= 3)
+                else if (num == 1 && hairSumD >= 3)
                 {
                     hairSumD -= 3;
                     hairSumC += 1;
                 }
-                else if (hairSumC >= 3)
+                else if (num == 2 && hairSumC >= 3)
                 {
                     hairSumC -= 3;
                     hairSumB += 1;
                 }
-                else if (hairSumB >= 3)
+                else if (num == 3 && hairSumB >= 3)
                 {
                     hairSumB -= 3;
                     hairSumA += 1;
                 }
-                else if (hairSumA >= 3)
+                else if (num == 4 && hairSumA >= 3)
                 {
                     hairSumA -= 3;
                     hairSumAA += 1;
                 }
-                else if (hairSumAA >= 3)
+                else if (num == 5 && hairSumAA >= 3)
                 {
                     hairSumAA -= 3;
                     hairSumS += 1;
                 }
-                else if (hairSumS >= 3)
+                else if (num == 6 && hairSumS >= 3)
                 {
                     hairSumS -= 3;
                     hairSumSS += 1;
                 }
-                else if (hairSumSS >= 3)
+                else if (num == 7 && hairSumSS >= 3)
                 {
                     hairSumSS -= 3;
                     hairSumR += 1;
                 }
-                else if (hairSumR >= 3)
+                else if (num == 8 && hairSumR >= 3)
                 {
                     hairSumR -= 3;
                     hairSumRR += 1;
                 }
-                else if (hairSumRR >= 3)
+                else if (num == 9 && hairSumRR >= 3)
                 {
                     hairSumRR -= 3;
                     hairSumL += 1;
                 }
-                else if (hairSumL >= 3)
+                else if (num == 10 && hairSumL >= 3)
                 {
                     hairSumL -= 3;
                     hairSumLL += 1;
                 }
-                else if (hairSumLL >= 3)
+                else if (num == 11 && hairSumLL >= 3)
                 {
                     hairSumLL -= 3;
                     hairSumM += 1;
                 }
-                else if (hairSumM >= 3)
+                else if (num == 12 && hairSumM >= 3)
                 {
                     hairSumM -= 3;
                     hairSumMM += 1;
                 }
-                else if (hairSumMM >= 3)
+                else if (num == 13 && hairSumMM >= 3)
                 {
                     hairSumMM -= 3;
                     hairSumU += 1;
                 }
-                else if (hairSumU >= 3)
+                else if (num == 14 && hairSumU >= 3)
                 {
                     hairSumU -= 3;
                     hairSumUU += 1;
                 }
-                else if (hairSumUU >= 3)
+                else if (num == 15 && hairSumUU >= 3)
                 {
                     hairSumUU -= 3;
                     hairSumZ += 1;
                 }
-                else if (hairSumZ >= 3)
+                else if (num == 16 && hairSumZ >= 3)
                 {
                     hairSumZ -= 3;
                     hairSumZZ += 1;
                 }
-                else if (hairSumZZ >= 3)
+                else if (num == 17 && hairSumZZ >= 3)
                 {
                     hairSumZZ -= 3;
                     hairSumO += 1;
                 }
-                else if (hairSumO >= 3)
+                else if (num == 18 && hairSumO >= 3)
                 {
                     hairSumO -= 3;
                     hairSumOO += 1;
                 }
-                else if (hairSumOO >= 3)
+                else if (num == 19 && hairSumOO >= 3)
                 {
                     hairSumOO -= 3;
                     hairSumV += 1;
                 }
-                else if (hairSumV >= 3)
+                else if (num == 20 && hairSumV >= 3)
                 {
                     hairSumV -= 3;
                     hairSumVV += 1;
                 }
-                else if (hairSumVV >= 3)
+                else if (num == 21 && hairSumVV >= 3)
                 {
                     hairSumVV -= 3;
                     hairSumX += 1;
                 }
-                else if (hairSumX >= 3)
+                else if (num == 22 && hairSumX >= 3)
                 {
                     hairSumX -= 3;
                     hairSumXX += 1;
                 }
-                else if (hairSumXX >= 3)
+                else if (num == 23 && hairSumXX >= 3)
                 {
                     hairSumXX -= 3;
                     hairSumY += 1;
                 }
-                else if (hairSumY >= 3)
+                else if (num == 24 && hairSumY >= 3)
                 {
                     hairSumY -= 3;
                     hairSumYY += 1;
                 }
-                else if (hairSumYY >= 3)
+                else if (num == 25 && hairSumYY >= 3)
                 {
                     hairSumYY -= 3;
                     hairSumW += 1;
                 }
-                else if (hairSumW >= 3)
+                else if (num == 26 && hairSumW >= 3)
                 {
                     // WW is the top grade: three W make one WW, and WW itself is never merged
                     // further.
@@ -748,137 +748,137 @@ public class ItemManager : MonoBehaviour
                 ItemSumSet(currentItemKind);
                 break;
             case 2:
-                if (costumeSumE >= 3)
+                if (num == 0 && costumeSumE >= 3)
                 {
                     costumeSumE -= 3;
                     costumeSumD += 1;
                 }
-                else if (costumeSumD >= 3)
+                else if (num == 1 && costumeSumD >= 3)
                 {
                     costumeSumD -= 3;
                     costumeSumC += 1;
                 }
-                else if (costumeSumC >= 3)
+                else if (num == 2 && costumeSumC >= 3)
                 {
                     costumeSumC -= 3;
                     costumeSumB += 1;
                 }
-                else if (costumeSumB >= 3)
+                else if (num == 3 && costumeSumB >= 3)
                 {
                     costumeSumB -= 3;
                     costumeSumA += 1;
                 }
-                else if (costumeSumA >= 3)
+                else if (num == 4 && costumeSumA >= 3)
                 {
                     costumeSumA -= 3;
                     costumeSumAA += 1;
                 }
-                else if (costumeSumAA >= 3)
+                else if (num == 5 && costumeSumAA >= 3)
                 {
                     costumeSumAA -= 3;
                     costumeSumS += 1;
                 }
-                else if (costumeSumS >= 3)
+                else if (num == 6 && costumeSumS >= 3)
                 {
                     costumeSumS -= 3;
                     costumeSumSS += 1;
                 }
-                else if (costumeSumSS >= 3)
+                else if (num == 7 && costumeSumSS >= 3)
                 {
                     costumeSumSS -= 3;
                     costumeSumR += 1;
                 }
-                else if (costumeSumR >= 3)
+                else if (num == 8 && costumeSumR >= 3)
                 {
                     costumeSumR -= 3;
                     costumeSumRR += 1;
                 }
-                else if (costumeSumRR >= 3)
+                else if (num == 9 && costumeSumRR >= 3)
                 {
                     costumeSumRR -= 3;
                     costumeSumL += 1;
                 }
-                else if (costumeSumL >= 3)
+                else if (num == 10 && costumeSumL >= 3)
                 {
                     costumeSumL -= 3;
                     costumeSumLL += 1;
                 }
-                else if (costumeSumLL >= 3)
+                else if (num == 11 && costumeSumLL >= 3)
                 {
                     costumeSumLL -= 3;
                     costumeSumM += 1;
                 }
-                else if (costumeSumM >= 3)
+                else if (num == 12 && costumeSumM >= 3)
                 {
                     costumeSumM -= 3;
                     costumeSumMM += 1;
                 }
-                else if (costumeSumMM >= 3)
+                else if (num == 13 && costumeSumMM >= 3)
                 {
                     costumeSumMM -= 3;
                     costumeSumU += 1;
                 }
-                else if (costumeSumU >= 3)
+                else if (num == 14 && costumeSumU >= 3)
                 {
                     costumeSumU -= 3;
                     costumeSumUU += 1;
                 }
-                else if (costumeSumUU >= 3)
+                else if (num == 15 && costumeSumUU >= 3)
                 {
                     costumeSumUU -= 3;
                     costumeSumZ += 1;
                 }
-                else if (costumeSumZ >= 3)
+                else if (num == 16 && costumeSumZ >= 3)
                 {
                     costumeSumZ -= 3;
                     costumeSumZZ += 1;
                 }
-                else if (costumeSumZZ >= 3)
+                else if (num == 17 && costumeSumZZ >= 3)
                 {
                     costumeSumZZ -= 3;
                     costumeSumO += 1;
                 }
-                else if (costumeSumO >= 3)
+                else if (num == 18 && costumeSumO >= 3)
                 {
                     costumeSumO -= 3;
                     costumeSumOO += 1;
                 }
-                else if (costumeSumOO >= 3)
+                else if (num == 19 && costumeSumOO >= 3)
                 {
                     costumeSumOO -= 3;
                     costumeSumV += 1;
                 }
-                else if (costumeSumV >= 3)
+                else if (num == 20 && costumeSumV >= 3)
                 {
                     costumeSumV -= 3;
                     costumeSumVV += 1;
                 }
-                else if (costumeSumVV >= 3)
+                else if (num == 21 && costumeSumVV >= 3)
                 {
                     costumeSumVV -= 3;
                     costumeSumX += 1;
                 }
-                else if (costumeSumX >= 3)
+                else if (num == 22 && costumeSumX >= 3)
                 {
                     costumeSumX -= 3;
                     costumeSumXX += 1;
                 }
-                else if (costumeSumXX >= 3)
+                else if (num == 23 && costumeSumXX >= 3)
                 {
                     costumeSumXX -= 3;
                     costumeSumY += 1;
                 }
-                else if (costumeSumY >= 3)
+                else if (num == 24 && costumeSumY >= 3)
                 {
                     costumeSumY -= 3;
                     costumeSumYY += 1;
                 }
-                else if (costumeSumYY >= 3)
+                else if (num == 25 && costumeSumYY >= 3)
                 {
                     costumeSumYY -= 3;
                     costumeSumW += 1;
                 }
-                else if (costumeSumW >= 3)
+                else if (num == 26 && costumeSumW >= 3)
                 {
                     costumeSumW -= 3;
                     costumeSumWW += 1;
@@ -886,137 +886,137 @@ public class ItemManager : MonoBehaviour
                 ItemSumSet(currentItemKind);
                 break;
             case 3:
-                if (shoseSumE >= 3)
+                if (num == 0 && shoseSumE >= 3)
                 {
                     shoseSumE -= 3;
                     shoseSumD += 1;
                 }
-                else if (shoseSumD >= 3)
+                else if (num == 1 && shoseSumD >= 3)
                 {
                     shoseSumD -= 3;
                     shoseSumC += 1;
                 }
-                else if (shoseSumC >= 3)
+                else if (num == 2 && shoseSumC >= 3)
                 {
                     shoseSumC -= 3;
                     shoseSumB += 1;
                 }
-                else if (shoseSumB >= 3)
+                else if (num == 3 && shoseSumB >= 3)
                 {
                     shoseSumB -= 3;
                     shoseSumA += 1;
                 }
-                else if (shoseSumA >= 3)
+                else if (num == 4 && shoseSumA >= 3)
                 {
                     shoseSumA -= 3;
                     shoseSumAA += 1;
                 }
-                else if (shoseSumAA >= 3)
+                else if (num == 5 && shoseSumAA >= 3)
                 {
                     shoseSumAA -= 3;
                     shoseSumS += 1;
                 }
-                else if (shoseSumS >= 3)
+                else if (num == 6 && shoseSumS >= 3)
                 {
                     shoseSumS -= 3;
                     shoseSumSS += 1;
                 }
-                else if (shoseSumSS >= 3)
+                else if (num == 7 && shoseSumSS >= 3)
                 {
                     shoseSumSS -= 3;
                     shoseSumR += 1;
                 }
-                else if (shoseSumR >= 3)
+                else if (num == 8 && shoseSumR >= 3)
                 {
                     shoseSumR -= 3;
                     shoseSumRR += 1;
                 }
-                else if (shoseSumRR >= 3)
+                else if (num == 9 && shoseSumRR >= 3)
                 {
                     shoseSumRR -= 3;
                     shoseSumL += 1;
                 }
-                else if (shoseSumL >= 3)
+                else if (num == 10 && shoseSumL >= 3)
                 {
                     shoseSumL -= 3;
                     shoseSumLL += 1;
                 }
-                else if (shoseSumLL >= 3)
+                else if (num == 11 && shoseSumLL >= 3)
                 {
                     shoseSumLL -= 3;
                     shoseSumM += 1;
                 }
-                else if (shoseSumM >= 3)
+                else if (num == 12 && shoseSumM >= 3)
                 {
                     shoseSumM -= 3;
                     shoseSumMM += 1;
                 }
-                else if (shoseSumMM >= 3)
+                else if (num == 13 && shoseSumMM >= 3)
                 {
                     shoseSumMM -= 3;
                     shoseSumU += 1;
                 }
-                else if (shoseSumU >= 3)
+                else if (num == 14 && shoseSumU >= 3)
                 {
                     shoseSumU -= 3;
                     shoseSumUU += 1;
                 }
-                else if (shoseSumUU >= 3)
+                else if (num == 15 && shoseSumUU >= 3)
                 {
                     shoseSumUU -= 3;
                     shoseSumZ += 1;
                 }
-                else if (shoseSumZ >= 3)
+                else if (num == 16 && shoseSumZ >= 3)
                 {
                     shoseSumZ -= 3;
                     shoseSumZZ += 1;
                 }
-                else if (shoseSumZZ >= 3)
+                else if (num == 17 && shoseSumZZ >= 3)
                 {
                     shoseSumZZ -= 3;
                     shoseSumO += 1;
                 }
-                else if (shoseSumO >= 3)
+                else if (num == 18 && shoseSumO >= 3)
                 {
                     shoseSumO -= 3;
                     shoseSumOO += 1;
                 }
-                else if (shoseSumOO >= 3)
+                else if (num == 19 && shoseSumOO >= 3)
                 {
                     shoseSumOO -= 3;
                     shoseSumV += 1;
                 }
-                else if (shoseSumV >= 3)
+                else if (num == 20 && shoseSumV >= 3)
                 {
                     shoseSumV -= 3;
                     shoseSumVV += 1;
                 }
-                else if (shoseSumVV >= 3)
+                else if (num == 21 && shoseSumVV >= 3)
                 {
                     shoseSumVV -= 3;
                     shoseSumX += 1;
                 }
-                else if (shoseSumX >= 3)
+                else if (num == 22 && shoseSumX >= 3)
                 {
                     shoseSumX -= 3;
                     shoseSumXX += 1;
                 }
-                else if (shoseSumXX >= 3)
+                else if (num == 23 && shoseSumXX >= 3)
                 {
                     shoseSumXX -= 3;
                     shoseSumY += 1;
                 }
-                else if (shoseSumY >= 3)
+                else if (num == 24 && shoseSumY >= 3)
                 {
                     shoseSumY -= 3;
                     shoseSumYY += 1;
                 }
-                else if (shoseSumYY >= 3)
+                else if (num == 25 && shoseSumYY >= 3)
                 {
                     shoseSumYY -= 3;
                     shoseSumW += 1;
                 }
-                else if (shoseSumW >= 3)
+                else if (num == 26 && shoseSumW >= 3)
                 {
                     shoseSumW -= 3;
                     shoseSumWW += 1;
@@ -1777,6 +1777,7 @@ public class ItemManager : MonoBehaviour
 
     public void UpdateRelicPanel()
     {
+        UpdateRelicBuff();
         // Mathf.Pow(x, 1) equals x, so this shows the level as a whole number.
         RelicLvText[0].text = "" + (Mathf.Pow(relicLv01, 1)).ToString("f0") + "";
         RelicLvText[1].text = "" + (Mathf.Pow(relicLv02, 1)).ToString("f0") + "";
@@ -1786,9 +1787,8 @@ public class ItemManager : MonoBehaviour
 
         RelicInfoText[0].text = "레벨당 상승량" + "\n" + "<color=yellow>" + "골드 상승량 + " + relicBuffForInfo.ToString("f1") + "%" + "</color>" +
             "/<color=yellow>체력 회복력 + " + (relicBuffForInfo / 2).ToString("f1") + "%</color>";
-        // Shows (level - 1) x 0.004 with one decimal. Example: level 11 gives 0.04, shown as
-        // "0.0%".
-        RelicInfoText[1].text = "레벨당 상승량" + "\n" + "<color=yellow>" + "최대 체력 + " + ((relicLv02 - 1) * 0.004).ToString("f1") + "%" + "</color>";
+        // Shows the max HP factor (level - 1) x 0.004 as a percent. Example: level 11 gives 4.0%.
+        RelicInfoText[1].text = "레벨당 상승량" + "\n" + "<color=yellow>" + "최대 체력 + " + ((relicLv02 - 1) * 0.4).ToString("f1") + "%" + "</color>";
         // 0.04 to the power of the level shrinks as the level rises. Example: level 2 shows
         // 0.00160.
         RelicInfoText[2].text = "레벨당 상승량" + "\n" + "<color=yellow>" + "최대 체력 + " + (Mathf.Pow(0.04f, relicLv03).ToString("f5")) + "%" + "</color>";
@@ -2247,8 +2247,8 @@ public class ItemManager : MonoBehaviour
         switch (currentItemKind)
         {
             case 1:
-                // A grade with three or more items turns its button and count blue, matching the
-                // grade CombineItem would merge.
+                // A grade with three or more items turns its button and count blue: its
+                // CombineItem button can merge it.
                 if (hairSumE >= 3)
                 {
                     CombineBtnImage[0].sprite = BtnBlue;

@@ -49,7 +49,7 @@ public class LanguageManager : MonoBehaviour
     IEnumerator GetLangCo()
     {
         Debug.Log("다운 시작");
-        UnityWebRequest www = UnityWebRequest.Get(langURL);
+        using UnityWebRequest www = UnityWebRequest.Get(langURL);
 
         yield return www.SendWebRequest();
 
@@ -64,17 +64,17 @@ public class LanguageManager : MonoBehaviour
             SetLangList(www.downloadHandler.text);
             Debug.Log("다운 완료");
         }
-        languageManager.UpdateText();
+        languageManager.LocalizeChanged();
 
     }
 
 
     /// <summary>
-    /// The first row is a header and is skipped. Rows are appended, so fetching twice leaves
-    /// duplicates; FindIndex then returns the first match.
+    /// The first row is a header and is skipped. The rows replace the list a previous fetch left.
     /// </summary>
     void SetLangList(string tsv)
     {
+        Langs.Clear();
         string[] row = tsv.Split('\n');
         int rowsLength = row.Length;
         int colsLength;

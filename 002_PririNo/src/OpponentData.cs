@@ -243,7 +243,7 @@ public class OpponentData : MonoBehaviour
                 opponentCriticalPower[i] += 0;
                 opponentCriticalProbability[i] += 0;
             }
-            else if (i >= 90 && i < 100)
+            else if (i >= 90 && i <= 100)
             {
                 opponentPower[i] = 1 * Mathd.Pow(1.35, i - 89);
                 opponentCriticalPower[i] += 0;

@@ -68,7 +68,7 @@ public class OptionManager : MonoBehaviour
     /// </summary>
     private IEnumerator GetCouponCode()
     {
-        UnityWebRequest www = UnityWebRequest.Get(URL_coupon);
+        using UnityWebRequest www = UnityWebRequest.Get(URL_coupon);
         www.downloadHandler = new DownloadHandlerBuffer();
 
         
@@ -99,12 +99,11 @@ public class OptionManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds the typed number to userCode rather than replacing it, so two entries of 12 and 30 give
-    /// 42. Non-numeric text throws FormatException.
+    /// The typed number replaces userCode; non-numeric text, such as a coupon, sets it to 0.
     /// </summary>
     public void UserCodeCheck()
     {
-        userCode += int.Parse(inputField.text);
+        int.TryParse(inputField.text, out userCode);
         UpdateCouponText();
     }
 
@@ -114,7 +113,7 @@ public class OptionManager : MonoBehaviour
     /// </summary>
     private IEnumerator GetRecoverCode()
     {
-        UnityWebRequest www = UnityWebRequest.Get(URL_recover);
+        using UnityWebRequest www = UnityWebRequest.Get(URL_recover);
         www.downloadHandler = new DownloadHandlerBuffer();
 
         
@@ -124,16 +123,17 @@ public class OptionManager : MonoBehaviour
         if (allData.StartsWith("tick"))
         {
             string[] dataList = allData.Split("\n"[0]);
-            // This local hides the recoverNum field, so the field is never set here.
-            int recoverNum = dataList.Length;
+            // recoverNum keeps the code that recovered, for the texts that report it.
+            int recoverLength = dataList.Length;
 
-            for (int i = 1; i < recoverNum; i++)
+            for (int i = 1; i < recoverLength; i++)
             {
                 string[] recoverData = dataList[i].Split("\t"[0]);
                 // Row 0 is the "tick" header; every other row's first column must parse as an int,
                 // or the loop throws.
                 if (userCode == int.Parse(recoverData[0]))
                 {
+                    recoverNum = userCode;
                     RecoverFun(int.Parse(recoverData[1]));
                 }
             }
@@ -194,7 +194,7 @@ public class OptionManager : MonoBehaviour
                 CouponAdsBtn.SetActive(true);
             }                
         }
-        else if(String.Equals(recoverNum.ToString(), inputField.text))
+        else if(recoverNum != 0 && String.Equals(recoverNum.ToString(), inputField.text))
         {
             RecoverFun(PlayerData.Instance.player.playerGem);
         }
@@ -266,8 +266,9 @@ public class OptionManager : MonoBehaviour
 
     public void CuponOK()
     {
-        // Adds the reward from the last matched coupon; tapping this again adds it again.
+        // Adds the reward from the last matched coupon once; tapping this again adds nothing.
         DataManager.instance.data.playerCash += couponReward;
+        couponReward = 0;
         CouponAdsBtn.SetActive(false);
         EventSystem.current.SetSelectedGameObject(null);
     }
@@ -373,8 +374,8 @@ public class OptionManager : MonoBehaviour
             }
             else 
             {
-                // Both default to 0, so with nothing entered this shows the recovery message.
-                if(recoverNum == userCode)
+                // Shown once a code has recovered (recoverNum stays 0 until then).
+                if(recoverNum != 0 && recoverNum == userCode)
                     CouponCodeText.text = "복구 완료.";
                 else
                 {
@@ -411,7 +412,7 @@ public class OptionManager : MonoBehaviour
             }
             else
             {
-                if (recoverNum == userCode)
+                if (recoverNum != 0 && recoverNum == userCode)
                     CouponCodeText.text = "Recover Complete";
                 else
                 {

@@ -151,16 +151,15 @@ public partial class PlayerController : MonoBehaviour
     public void PlayerPosScaleSetting()
     {
        
-        PlayerTrasform.localPosition = TrainingPos;
+        PlayerTrasform.position = TrainingPos;
         PlayerTrasform.localScale = new Vector3(0.8f, 0.8f, 1);
     }
 
     void UpdateTraingArmPos()
     {
 
-        // Training reads the world y of the arm while the fight update reads local y, so the two
-        // gauges are not on the same scale.
-        currentTrainingGage = PlayerArm.transform.position.y - startPosY;
+        // Training reads the local y of the arm, as the fight update does.
+        currentTrainingGage = PlayerArm.transform.localPosition.y - startPosY;
         maxTrainingGage = trainingEndPosY - trainingStartPosY;
     }
 

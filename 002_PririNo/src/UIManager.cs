@@ -120,8 +120,9 @@ public class UIManager : MonoBehaviour
     void ExpFeverSliderUpdate()
     {
         FeverSlider.maxValue = feverMaxCount;
-        // The fight and HP gauges ease toward their targets every 0.5 s from here on. Each call
-        // adds another repeating invoke, so this method is meant to run only once.
+        // The fight and HP gauges ease toward their targets every 0.5 s from here on. A later
+        // call replaces the repeating invoke instead of adding another.
+        CancelInvoke("FightPlayerHpOpponentHpSliderUpdate");
         InvokeRepeating("FightPlayerHpOpponentHpSliderUpdate", 0.5f, 0.5f);
 
         FightGageSlider.GetComponent<Slider>().maxValue = 1;
@@ -507,8 +508,7 @@ public class UIManager : MonoBehaviour
             }
             else
             {
-                // In this branch, raw PlayerHp is assigned without dividing by maximum HP.
-                PlayerHpSlider.value = GameManager.instance.PlayerHp;
+                PlayerHpSlider.value = GameManager.instance.PlayerHp / DungeonModeManager.instance.CalculatePlayerHp();
             }
         }
         else
@@ -527,7 +527,6 @@ public class UIManager : MonoBehaviour
     {
         GoldText.text = ChangeNumber(GameManager.instance.gold.ToString());
         GemText.text = ChangeNumber(GameManager.instance.gem.ToString());
-        // Calling this again also adds another repeating gauge invoke inside ExpFeverSliderUpdate.
         ExpFeverSliderUpdate();
     }
     void Update()

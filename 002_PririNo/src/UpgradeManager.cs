@@ -330,9 +330,9 @@ public class UpgradeManager : MonoBehaviour
 
     public void UpdateText()
     {
-        // Branches are checked from the lowest threshold up, so any level of 30 or more takes the
-        // first branch.
-        if(SaveLoadManager.playerDB.Lv >= 30)
+        // Branches are checked from the highest threshold down; slot i unlocks at level i × 30,
+        // as in Start.
+        if(SaveLoadManager.playerDB.Lv >= 120)
         {
             LockFrameText[0].gameObject.SetActive(false);
             LockFrameText[1].gameObject.SetActive(false);
@@ -350,7 +350,7 @@ public class UpgradeManager : MonoBehaviour
             LcokImage[3].SetActive(false);
             LcokImage[4].SetActive(false);
         }
-        else if(SaveLoadManager.playerDB.Lv >= 60)
+        else if(SaveLoadManager.playerDB.Lv >= 90)
         {
             LockFrameText[0].gameObject.SetActive(false);
             LockFrameText[1].gameObject.SetActive(false);
@@ -366,7 +366,7 @@ public class UpgradeManager : MonoBehaviour
             LcokImage[2].SetActive(false);
             LcokImage[3].SetActive(false);
         }
-        else if (SaveLoadManager.playerDB.Lv >= 90)
+        else if (SaveLoadManager.playerDB.Lv >= 60)
         {
             LockFrameText[0].gameObject.SetActive(false);
             LockFrameText[1].gameObject.SetActive(false);
@@ -379,7 +379,7 @@ public class UpgradeManager : MonoBehaviour
             LcokImage[1].SetActive(false);
             LcokImage[2].SetActive(false);
         }
-        else if (SaveLoadManager.playerDB.Lv >= 120)
+        else if (SaveLoadManager.playerDB.Lv >= 30)
         {
             LockFrameText[0].gameObject.SetActive(false);
             LockFrameText[1].gameObject.SetActive(false);
@@ -389,7 +389,7 @@ public class UpgradeManager : MonoBehaviour
             LcokImage[0].SetActive(false);
             LcokImage[1].SetActive(false);
         }
-        else if (SaveLoadManager.playerDB.Lv >= 150)
+        else if (SaveLoadManager.playerDB.Lv >= 0)
         {
             LockFrameText[0].gameObject.SetActive(false);
             LockFrameText[1].gameObject.SetActive(false);

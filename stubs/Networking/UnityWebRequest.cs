@@ -8,7 +8,7 @@ using System.Net.Http;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
 
@@ -50,6 +50,9 @@ namespace UnityEngine.Networking
             operation.isDone = true;
             return operation;
         }
+
+        // Lets go of the body received.
+        public void Dispose() => downloadHandler = null;
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation

@@ -70,6 +70,16 @@ public class FightPlayerTests
     }
 
     [Fact]
+    public void PlayerPosScaleSetting_PutsThePlayerBackWhereAwakeFoundIt()
+    {
+        using var game = new Game();
+        game.Run("set PlayerController.PlayerTrasform.parent.position 1,2,0", "set PlayerController.PlayerTrasform.localPosition 0,-3.5,1",
+            "set PlayerController.PlayerTrasform.localScale 1,1,1", "call PlayerController.PlayerPosScaleSetting");
+        Assert.Equal("(0.00, 10.00, 10.00)", game.Get("PlayerController.PlayerTrasform.position"));
+        Assert.Equal("(0.80, 0.80, 1.00)", game.Get("PlayerController.PlayerTrasform.localScale"));
+    }
+
+    [Fact]
     public void Rewards_GoldFliesToAShuffledSpot_ExpToTheMiddle_BothAreRemoved()
     {
         using var game = new Game();
@@ -127,18 +137,20 @@ public class FightPlayerTests
     }
 
     [Fact]
-    public void CheatKeys_AddItemsScaleTimeGiveGemsReloadTheTable()
+    public void CheatKeys_OnlyInATestBuild_AddItemsScaleTimeGiveGemsReloadTheTable()
     {
         using var game = new Game();
-        game.Run("key A", "frames 120");
+        game.Run("key A", "key G", "key S", "frames 120");
+        Assert.Equal("0 0 1", game.Get("ItemGetManager.getItemList.Count") + " " + game.Get("PlayerManager.gem") + " " + game.Get("Time.timeScale"));
+        game.Run("set LvExpDatas.instance.LvExpSetting[3] 999", "key R");
+        Assert.Equal("999", game.Get("GameManager.lvExp[3]"));                // the table reload is no cheat
+        Assert.Equal("inactive", game.Get("GameManager.TestText"));
+        game.Run("set GameManager.isTest true", "key A", "frames 120");
         Assert.Equal("보석 공격력 체력 치명타", string.Join(" ", Enumerable.Range(0, 4).Select(i => game.Get($"ItemGetManager.getItemList[{i}].itemName"))));
         game.Run("key G");
         Assert.Equal("10000", game.Get("PlayerManager.gem"));
         Assert.Equal("0 0.5 1", string.Join(" ", new[] { "S", "D", "F" }.Select(k => { game.Run("key " + k); return game.Get("Time.timeScale"); })));
-        game.Run("set LvExpDatas.instance.LvExpSetting[3] 999", "key R");
-        Assert.Equal("999", game.Get("GameManager.lvExp[3]"));
-        Assert.Equal("inactive", game.Get("GameManager.TestText"));
-        game.Run("set GameManager.isTest true", "key R", "frames 1");
+        game.Run("key R", "frames 1");
         Assert.Equal("active", game.Get("GameManager.TestText"));
         Assert.Equal("5", game.Get("ItemGetManager.getItemList.Count"));
     }

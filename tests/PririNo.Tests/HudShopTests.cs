@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using Xunit;
 
 // Jobs 2-4: HUD numbers, fever, upgrade shop.
@@ -10,6 +12,18 @@ public class HudShopTests
         game.Run("set GameManager.gold 12345", "set GameManager.gem 999", "frames 20");
         Assert.Equal("12.3 K(14)", game.Get("UIManager.GoldText"));
         Assert.Equal("999.00", game.Get("UIManager.GemText"));
+        game.Run("call UIManager.UpdateText", "call UIManager.UpdateText");
+        var timers = (System.Collections.IEnumerable)typeof(UnityEngine.EngineLoop).GetField("timers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.Single(timers.Cast<object>(), t => (string)t.GetType().GetField("method").GetValue(t) == "FightPlayerHpOpponentHpSliderUpdate");
+    }
+
+    [Fact]
+    public void HpSlider_ShowsHpOverMaxHp()
+    {
+        using var game = new Game();
+        game.Run("set GameManager.PlayerHp 200", "call UIManager.UpdatePlayerHpSlider", "set GameManager.PlayerHp 50", "frames 31");
+        Assert.Equal("0.25", game.Get("UIManager.PlayerHpSlider.value"));      // 50 of the 200 that level 0 holds
+        Assert.Equal("25.0%/100%", game.Get("UIManager.PlayerHpSldierText"));
     }
 
     [Fact]
@@ -79,6 +93,8 @@ public class HudShopTests
         Assert.Equal("0", game.Get("SaveLoadManager.playerDB.BossBounsDegree"));
         Assert.Equal("1단계 보물감지", game.Get("UpgradeManager.NameText[2]"));
         game.Run("pref PlayerLv 45", "call GameManager.UpdateExpGold", "frames 1");
+        Assert.Equal("inactive | inactive | active | active | active", game.Get("UpgradeManager.LcokImage"));   // slot i at level 30 i
+        game.Run("pref PlayerLv 120", "call GameManager.UpdateExpGold", "frames 1");
         Assert.Equal("inactive | inactive | inactive | inactive | inactive", game.Get("UpgradeManager.LcokImage"));
     }
 }

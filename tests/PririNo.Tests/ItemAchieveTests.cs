@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 // Jobs 5-9: items, relic refine, achievements, ad buffs, bench ladder.
@@ -17,22 +18,29 @@ public class ItemAchieveTests
         game.Run("call ItemManager.TabChange 2", "call ItemManager.EquipItem 2");
         Assert.Equal("BtnWhite | BtnYellow | BtnWhite", game.Get("ItemManager.TabBtnImage"));
         Assert.Equal("HairSprite0 | CostumeSprite2 | ShoseSprite0", game.Get("ItemManager.ItemImage"));
+        Assert.StartsWith("BtnWhite | BtnWhite | BtnRed | BtnWhite", game.Get("ItemManager.EquipBtnImage"));   // the equipped slot
+        game.Run("call ItemManager.TabChange 1");
+        Assert.StartsWith("BtnRed | BtnWhite | BtnWhite", game.Get("ItemManager.EquipBtnImage"));
+        game.Run("call ItemManager.TabChange 2");
         game.Run("call ItemManager.IsBtnDownBtn 4", "frames 3", "call ItemManager.IsBtnUp");
         Assert.Equal("currentCostume = 4", game.Run("pref currentCostume").Trim());
         Assert.StartsWith("Lv.3 | Lv.0", game.Get("ItemManager.NumText"));
     }
 
     [Fact]
-    public void CombineItem_MergesTheLowestFullGradeOnce_UnderThreeChangesNothing()
+    public void CombineItem_MergesTheChosenGradeOnce_UnderThreeChangesNothing()
     {
-        using var game = new Game("hairE 4", "hairD 3");
-        game.Run("call ItemManager.CombineItem 0");
-        Assert.StartsWith("Lv.1 | Lv.4 | Lv.0", game.Get("ItemManager.NumText"));
+        using var game = new Game("hairE 4", "hairD 3", "hairWW 1");
+        game.Run("call ItemManager.CombineItem 1");
+        Assert.StartsWith("Lv.4 | Lv.0 | Lv.1", game.Get("ItemManager.NumText"));
         game.Run("call ItemManager.CombineItem 0");
         Assert.StartsWith("Lv.1 | Lv.1 | Lv.1", game.Get("ItemManager.NumText"));
-        game.Run("call ItemManager.CombineItem 0");
+        game.Run("call ItemManager.CombineItem 0", "call ItemManager.CombineItem 1");
         Assert.StartsWith("Lv.1 | Lv.1 | Lv.1", game.Get("ItemManager.NumText"));
         Assert.StartsWith("2EA | 2EA | 2EA", game.Get("ItemManager.CombineBtnText"));
+        Assert.EndsWith("6 | 8 | 9 | 1", game.Get("ItemManager.hairItemNumBuff"));   // the top grades have their multipliers
+        game.Run("call ItemManager.ItemNumBuffSum");
+        Assert.Equal("7", game.Get("ItemManager.hairNumBuff"));                     // E, D, C: 2 + 3 + 1, and WW: 1
     }
 
     [Fact]
@@ -46,7 +54,7 @@ public class ItemAchieveTests
         Assert.Contains("골드 상승량 + 10.0%", game.Run("get ItemManager.RelicNumText[0]"));   // 1.1 ^ 1
         Assert.Equal("1 | 2 | 0 | 0 | 0", game.Get("ItemManager.RelicLvText"));
         Assert.Equal("Lv. 2 | Lv. 3 | Lv. 1 | Lv. 1 | Lv. 1", game.Get("ItemManager.RelicRefineBtnText"));
-        Assert.Contains("골드 상승량 + 18.4%", game.Run("get ItemManager.RelicInfoText[0]"));
+        Assert.Contains("골드 상승량 + 19.2%", game.Run("get ItemManager.RelicInfoText[0]"));   // recomputed after relic 1 too
         Assert.Equal("0.8", game.Get("PlayerManager.playerMaxHpSum"));   // hp 200 x (2 - 1) x 0.004
     }
 
@@ -93,13 +101,14 @@ public class ItemAchieveTests
     public void Ads_SpendTwentyFiveGemsPerBuff()
     {
         using var game = new Game();
-        game.Run("set PlayerManager.gem 60", "set AutoBtnAutoTouchOff.isTimeStart true", "frames 1", "call AdsBuffManager.AdsBtn 1", "call AdsBuffManager.AdsResult", "frames 20");
+        game.Run("set PlayerManager.gem 60", "set AdsBuffManager.adsCoolTimeMax 1", "set AutoBtnAutoTouchOff.isTimeStart true", "frames 1",
+            "call AdsBuffManager.AdsBtn 1", "call AdsBuffManager.AdsResult", "frames 20");
         Assert.Equal("35.00", game.Get("UIManager.GemText"));
         Assert.Equal("inactive", game.Get("DontDestroy.PlayerBoxPanel"));
         Assert.Equal("True", game.Get("AdsBuffManager.isAbilityBuff"));
         Assert.Equal("BuffApply", game.Get("AudioManager.MessageSource.oneShots[0].name"));
         Assert.Equal("자동터치를 위한 준비 | 사용중 | 경험치&골드", game.Get("AdsBuffManager.AdsBtnText"));
-        Assert.Equal("ads_turnoff | ads_turnoff | ads_ok", game.Get("AdsBuffManager.AdsBtnImage"));
+        Assert.Equal("ads_ok | ads_turnoff | ads_ok", game.Get("AdsBuffManager.AdsBtnImage"));
         game.Run("call AdsBuffManager.AutoOnOff");
         Assert.Equal("True", game.Get("AdsBuffManager.isAuto"));
         Assert.Equal("10", game.Get("PlayerManager.gem"));
@@ -109,6 +118,8 @@ public class ItemAchieveTests
         Assert.Equal("3", game.Get("AudioManager.EfxSound.oneShots.Count"));
         Assert.Equal("CheckBox", game.Get("AudioManager.EfxSound.oneShots[0].name"));
         Assert.Equal("TurnOff", game.Get("AudioManager.EfxSound.oneShots[2].name"));
+        game.Run("frames 100");                                              // the cool time of 1 + 1 s ends the buff
+        Assert.Equal("False", game.Get("AdsBuffManager.isAbilityBuff"));
     }
 
     [Fact]
@@ -131,9 +142,13 @@ public class ItemAchieveTests
         Assert.Equal("500 | 1000 | 1500 | 2500 | 5000 | 10000 | 25000 | 50000 | 100000", game.Get("BJChallengeManager.bjPower"));
         Assert.Equal("2 | 2 | 1 | 0 | 0 | 0 | 0 | 0 | 0", game.Get("BJChallengeManager.bjLv"));
         Assert.Equal("벤치 1 | 벤치 2 | 벤치 4 |  |  |  |  |  |", game.Get("BJChallengeManager.BjNameText"));
-        Assert.Equal("30 | 50 | 80 |  |  |  |  |  |", game.Get("BJChallengeManager.GemRewardText"));
-        Assert.Equal("<size=45>방어성공! | <size=45>방어성공! | <size=45>도전하기 |  |  |  |  |  |", game.Get("BJChallengeManager.BtnText"));
+        Assert.Equal("30 | 50 | 80 | 100 |  |  |  |  |", game.Get("BJChallengeManager.GemRewardText"));
+        Assert.Equal("<size=45>방어성공! | <size=45>방어성공! | <size=45>도전하기 | <size=60>보기 |  |  |  |  |", game.Get("BJChallengeManager.BtnText"));
         Assert.StartsWith("BjSprite0 | BjSprite1 | BjSprite3", game.Get("BJChallengeManager.BjImage"));
+        string[] lastToChallenge = Enumerable.Range(0, 9).Select(i => $"set BJChallengeManager.bjLv[{i}] {(i < 8 ? 2 : 1)}").ToArray();
+        Assert.DoesNotContain("Exception", game.Run(lastToChallenge.Append("call BJChallengeManager.UpdateBjChallengePanel").ToArray()));
+        Assert.Equal("벤치 9", game.Get("BJChallengeManager.BjNameText[8]"));
+        Assert.Equal("<size=45>도전하기", game.Get("BJChallengeManager.BtnText[8]"));
     }
 
     [Fact]

@@ -15,6 +15,7 @@ public class SceneryTests
         Assert.Equal("RGBA(0.800, 0.800, 0.800, 1.000)", game.Get("OpponentData.OpponentSkinColor[11]"));
         Assert.Equal("1.6384", game.Get("OpponentData.opponentPower[3]"));
         Assert.Equal("1.29", game.Get("OpponentData.opponentPower[10]"));   // each band restarts
+        Assert.Equal(Math.Pow(1.35, 11), double.Parse(game.Get("OpponentData.opponentPower[100]")), 9);   // the last stage is in the last band
         Assert.Equal("696.96", game.Get("OpponentData.oppoenentGoldReward[3]"));
         Assert.Equal(59 * Math.Pow(1.32, 9), double.Parse(game.Get("OpponentData.opponentExpReward[10]")), 6);
     }

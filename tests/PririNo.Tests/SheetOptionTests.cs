@@ -65,6 +65,10 @@ public class SheetOptionTests : IDisposable
         Assert.Equal("3", game.Get("LanguageManager.Langs.Count"));
         var texts = LanguageManager.languageManager.GetComponentsInChildren<UnityEngine.UI.Text>(true);
         Assert.Equal("Options Language OK", string.Join(" ", texts.Select(t => t.text)));
+        Sheet("localization/0", "한국어\tEnglish\n옵션\tSettings\n언어\tLanguage\n확인\tOK");
+        game.Run("call LanguageManager.GetLang", "frames 1", "call LanguageManager.LocalizeChanged");
+        Assert.Equal("3", game.Get("LanguageManager.Langs.Count"));                       // the new sheet replaces the old rows
+        Assert.Equal("Settings", texts[0].text);
     }
 
     [Fact]
@@ -118,7 +122,11 @@ public class SheetOptionTests : IDisposable
     public void SheetMistakes_ChangeNothing()
     {
         using var game = new Game();
-        Assert.Contains("FormatException", game.Run("set OptionManager.inputField.text 12x", "call OptionManager.UserCodeCheck"));
+        game.Run("set OptionManager.inputField.text 0", "call OptionManager.UserCodeCheck", "frames 1");
+        Assert.Equal("DataManager", game.Get("DataManager.instance"));               // 0 is no recovery code
+        game.Run("set OptionManager.inputField.text 12", "call OptionManager.UserCodeCheck", "set OptionManager.inputField.text 30", "call OptionManager.UserCodeCheck");
+        Assert.Equal("30", game.Get("OptionManager.userCode"));                      // the last code typed, not the sum
+        Assert.DoesNotContain("Exception", game.Run("set OptionManager.inputField.text 12x", "call OptionManager.UserCodeCheck"));
         Assert.Equal("0", game.Get("OptionManager.userCode"));
 
         File.Delete(Path.Combine(sheets, "localization", "0.tsv"));

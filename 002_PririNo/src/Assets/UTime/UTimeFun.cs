@@ -45,7 +45,7 @@ namespace Assets.UTime
                     else if ((UIManager.instance.pref_month == month + 1) || ((month == 1) && UIManager.instance.pref_month == 12))
                     {
                         {
-                            if ((day + (((UIManager.instance.pref_month % 2 == 1) ? 31 : 30) - UIManager.instance.pref_day) >= 1))
+                            if ((day + (DateTime.DaysInMonth(time.Year, UIManager.instance.pref_month) - UIManager.instance.pref_day) >= 1))
                             {
                                 UIManager.instance.pref_isDaily = 1;
                             }
@@ -57,7 +57,7 @@ namespace Assets.UTime
                     }
                     else if ((UIManager.instance.pref_month == month - 1) || ((month == 12) && UIManager.instance.pref_month == 1))
                     {
-                        if (((day - UIManager.instance.pref_day + ((month % 2 == 1) ? 31 : 30)) % (month % 2 == 1 ? 31 : 30)) >= 1)
+                        if ((day + (DateTime.DaysInMonth(time.Year, UIManager.instance.pref_month) - UIManager.instance.pref_day) >= 1))
                         {
                             UIManager.instance.pref_isDaily = 1;
                         }

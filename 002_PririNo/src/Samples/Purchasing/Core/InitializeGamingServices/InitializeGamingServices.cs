@@ -29,7 +29,13 @@ namespace Samples.Purchasing.Core.InitializeGamingServices
             {
                 UnityServices.InitializeAsync(new InitializationOptions()
                     .SetEnvironmentName(serviceProfileName))
-                    .ContinueWith((task) => onSuccess());
+                    .ContinueWith((task) =>
+                    {
+                        if (task.IsFaulted)
+                            onError?.Invoke($"Failed to Initialize Unity Gaming Services with the following error: {task.Exception.GetBaseException().Message}");
+                        else
+                            onSuccess();
+                    });
             }
             catch (Exception e) when (e is InvalidProjectConfigurationException || e is System.Net.Http.HttpRequestException)
             {
