@@ -123,7 +123,6 @@ public class OptionManager : MonoBehaviour
         if (allData.StartsWith("tick"))
         {
             string[] dataList = allData.Split("\n"[0]);
-            // recoverNum keeps the code that recovered, for the texts that report it.
             int recoverLength = dataList.Length;
 
             for (int i = 1; i < recoverLength; i++)
@@ -133,7 +132,7 @@ public class OptionManager : MonoBehaviour
                 // or the loop throws.
                 if (userCode == int.Parse(recoverData[0]))
                 {
-                    recoverNum = userCode;
+                    recoverNum = userCode;  // 복구된 코드 (복구 완료 표시용)
                     RecoverFun(int.Parse(recoverData[1]));
                 }
             }

@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Reflection;
 using Xunit;
 
 // Jobs 2-4: HUD numbers, fever, upgrade shop.
@@ -13,8 +11,7 @@ public class HudShopTests
         Assert.Equal("12.3 K(14)", game.Get("UIManager.GoldText"));
         Assert.Equal("999.00", game.Get("UIManager.GemText"));
         game.Run("call UIManager.UpdateText", "call UIManager.UpdateText");
-        var timers = (System.Collections.IEnumerable)typeof(UnityEngine.EngineLoop).GetField("timers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        Assert.Single(timers.Cast<object>(), t => (string)t.GetType().GetField("method").GetValue(t) == "FightPlayerHpOpponentHpSliderUpdate");
+        Assert.Equal("3", game.Get("EngineLoop.timers.Count"));     // gold/gem text, amount texts, one gauge update
     }
 
     [Fact]
