@@ -39,27 +39,27 @@ public class AchieveManager : MonoBehaviour
     }
     private void RewardGemSpawn(int num)  //목표치 달성시 효과창
     {
-        GameObject RewardGemSpawn;
+        GameObject rewardGem;
         // The prefab depends on the level at index num of a_ExpLevel, so num must also be a valid
         // index there; a level above the maximum falls back to the plain prefab.
         if (a_ExpLevel.instance.currentLevel[num] < a_ExpLevel.instance.maxLevel[num])         //인덱스 배열의 물건이 최대치가 아닐때
         {
-            RewardGemSpawn = Instantiate(Resources.Load<GameObject>("Prefabs/RewardGem"), transform);
+            rewardGem = Instantiate(Resources.Load<GameObject>("Prefabs/RewardGem"), transform);
 
         }
         else if (a_ExpLevel.instance.currentLevel[num] == a_ExpLevel.instance.maxLevel[num])   //인덱스 배열의 물건이 최대치일때
         {
-            RewardGemSpawn = Instantiate(Resources.Load<GameObject>("Prefabs/RewardGem_M"), transform);
+            rewardGem = Instantiate(Resources.Load<GameObject>("Prefabs/RewardGem_M"), transform);
         }
 
         else
         {
-            RewardGemSpawn = Instantiate(Resources.Load<GameObject>("Prefabs/RewardGem"), transform);
+            rewardGem = Instantiate(Resources.Load<GameObject>("Prefabs/RewardGem"), transform);
         }
         // Position is set to the origin before reparenting, so the world position is kept at the
         // origin under the new parent.
-        RewardGemSpawn.transform.position = new Vector3(0, 0, 0);    //목표치 보상 위치
-        RewardGemSpawn.transform.SetParent(RewardGemSpawnParent.transform);
+        rewardGem.transform.position = new Vector3(0, 0, 0);    //목표치 보상 위치
+        rewardGem.transform.SetParent(RewardGemSpawnParent.transform);
     }
 
 

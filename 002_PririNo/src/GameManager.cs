@@ -69,25 +69,25 @@ public class GameManager : MonoBehaviour
 
     void LvExpSetting()
     {
-        int length = 0;
+        int entryIndex = 0;
         // Fills 50 levels from only three source entries: levels 0-2 use entry 0, 3-5 use entry 1,
         // 6-49 use entry 2, so lvExp needs 50 slots and LvExpSetting at least 3.
         for (int i = 0; i < 50; i++)
         {
             if (i < 3)
             {
-                length = 0;
+                entryIndex = 0;
             }
             else if (i < 6)
             {
-                length = 1;
+                entryIndex = 1;
             }
             else
             {
-                length = 2;
+                entryIndex = 2;
             }
 
-            lvExp[i] = LvExpDatas.instance.LvExpSetting[length];
+            lvExp[i] = LvExpDatas.instance.LvExpSetting[entryIndex];
         }
     }
 
@@ -156,11 +156,11 @@ public class GameManager : MonoBehaviour
         ItemGetManager.instance.ResetSkill();
 
         //(프리팹)파편 삭제
-        HealObject[] walkerPulim = FindObjectsOfType<HealObject>();
+        HealObject[] healObjects = FindObjectsOfType<HealObject>();
         // Every HealObject in the scene is removed, not only ones from this run.
-        for (int i = 0; i < walkerPulim.Length; i++)
+        for (int i = 0; i < healObjects.Length; i++)
         {
-            walkerPulim[i].Dest();
+            healObjects[i].Dest();
         }
     }
 

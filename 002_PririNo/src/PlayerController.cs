@@ -311,30 +311,30 @@ public partial class PlayerController : MonoBehaviour
     /// </summary>
     void UpdateFightHandSprite()
     {
-        float l1 = ((float)PlayerArm.transform.localPosition.y - startPosY) * 100 / (winPosY - startPosY);
+        float armPercent = (PlayerArm.transform.localPosition.y - startPosY) * 100 / (winPosY - startPosY);
 
-        if (l1 > 75)
+        if (armPercent > 75)
         {
             Hand.sprite = HandSprite[0];
             HandColor.sprite = HandColorSprite[0];
         }
         else
         {
-            if (l1 > 50)
+            if (armPercent > 50)
             {
                 Hand.sprite = HandSprite[1];
                 HandColor.sprite = HandColorSprite[1];
             }
             else
             {
-                if (l1 > 25)
+                if (armPercent > 25)
                 {
                     Hand.sprite = HandSprite[2];
                     HandColor.sprite = HandColorSprite[2];
                 }
                 else
                 {
-                    if (l1 > 0)
+                    if (armPercent > 0)
                     {
                         Hand.sprite = HandSprite[3];
                         HandColor.sprite = HandColorSprite[3];

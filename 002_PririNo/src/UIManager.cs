@@ -145,7 +145,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void AddFeverCount()
     {      
-        int tempGoldFeverRewardCount = 1;
+        int feverRewardCount = 1;
         if (BossStageManager.instance.isBossStage == false)
         {
             if (feverBuff == 1)
@@ -166,14 +166,14 @@ public class UIManager : MonoBehaviour
             // to the counters.
             if (GameManager.instance.isGoldFever && GameManager.instance.isExpFever && GameManager.instance.goldFeverCount <= 100)
             {
-                tempGoldFeverRewardCount = 3;
+                feverRewardCount = 3;
             }
             // This check runs after the previous one, so at goldFeverCount ≤ 0 it overrides the
             // reward to 2, even when both fevers are active. Keep this order if either rule
             // changes.
             if ((GameManager.instance.isGoldFever || GameManager.instance.isExpFever) && GameManager.instance.goldFeverCount <= 0)
             {
-                tempGoldFeverRewardCount = 2;
+                feverRewardCount = 2;
             }
         }
         else
@@ -181,7 +181,7 @@ public class UIManager : MonoBehaviour
             feverBuff = 1;
             if ((GameManager.instance.isGoldFever || GameManager.instance.isExpFever) && GameManager.instance.goldFeverCount <= 0)
             {
-                tempGoldFeverRewardCount = 2;
+                feverRewardCount = 2;
             }
         }
 
@@ -189,11 +189,11 @@ public class UIManager : MonoBehaviour
         // nothing changes.
         if (GameManager.instance.isGoldFever)
         {
-            GameManager.instance.goldFeverCount += tempGoldFeverRewardCount;
+            GameManager.instance.goldFeverCount += feverRewardCount;
         }
         if (GameManager.instance.isExpFever)
         {
-            GameManager.instance.expFeverCount += tempGoldFeverRewardCount;
+            GameManager.instance.expFeverCount += feverRewardCount;
         }
     }
 
