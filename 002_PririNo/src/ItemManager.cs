@@ -460,10 +460,10 @@ public class ItemManager : MonoBehaviour
     public void UpdateRelicBuff()
     {
         // 레릭의 값에 들어갈 계산식
-        relicBuffPow = (float)(1.20 + ((float)(relicLv01 - 1) * 0.004) + ((float)(relicLv02 - 1) * 0.004) + ((float)(relicLv03 - 1) * 0.004) + ((float)(relicLv04 - 1) * 0.004) + ((float)(relicLv05 - 1) * 0.004));
+        relicBuffPow = (float)(1.20 + ((relicLv01 - 1) * 0.004) + ((relicLv02 - 1) * 0.004) + ((relicLv03 - 1) * 0.004) + ((relicLv04 - 1) * 0.004) + ((relicLv05 - 1) * 0.004));
         // This is the same sum scaled for display: a base of 20 plus 0.4 per level above 1.
         // Example: levels 3, 1, 1, 1, 1 give 20.8, shown as "20.8%" and its half "10.4%".
-        relicBuffForInfo = (float)(20 + ((float)(relicLv01 - 1) * 0.4) + ((float)(relicLv02 - 1) * 0.4) + ((float)(relicLv03 - 1) * 0.4) + ((float)(relicLv04 - 1) * 0.4) + ((float)(relicLv05 - 1) * 0.4));
+        relicBuffForInfo = (float)(20 + ((relicLv01 - 1) * 0.4) + ((relicLv02 - 1) * 0.4) + ((relicLv03 - 1) * 0.4) + ((relicLv04 - 1) * 0.4) + ((relicLv05 - 1) * 0.4));
     }
 
     /// <summary>

@@ -285,7 +285,7 @@ public class MyInfoManager : MonoBehaviour
         }
 
         // Each grade adds 3 percent. For example, base 13 at grade 10 gives 13 × 1.3 = 16.9.
-        criticalPower = criticalPower * (1 + ((float)DataManager.instance.statGrade[InventoryManager.instance.mySkinNumber]) * 0.03f);
+        criticalPower = criticalPower * (1 + DataManager.instance.statGrade[InventoryManager.instance.mySkinNumber] * 0.03f);
 
         // Values of 999 or more get one decimal; smaller positive values get two, and values under
         // 0.01 get four.
@@ -337,7 +337,7 @@ public class MyInfoManager : MonoBehaviour
         }
 
         // Each relic grade adds 30 percent. For example, base 2 at grade 3 gives 2 × 1.9 = 3.8.
-        criticalProbability = criticalProbability * (1 + ((float)DataManager.instance.statGrade[InventoryManager.instance.myRelicNumber + 40]) * 0.3f);
+        criticalProbability = criticalProbability * (1 + DataManager.instance.statGrade[InventoryManager.instance.myRelicNumber + 40] * 0.3f);
 
 
         if (criticalProbability >= 0.01)

@@ -156,12 +156,12 @@ public class UpgradeManager : MonoBehaviour
                 ++SaveLoadManager.playerDB.CriticalDegree;
                 // Probability = round(degree × table[1] × 0.1 + table[0], 3). Combo damage is the
                 // same rounded value × 1000.
-                SaveLoadManager.playerDB.criticalProbability = System.Math.Round((double)(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3);
-                SaveLoadManager.playerDB.criticalComboDamage = (float)(System.Math.Round((double)(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000);
+                SaveLoadManager.playerDB.criticalProbability = System.Math.Round(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3);
+                SaveLoadManager.playerDB.criticalComboDamage = (float)(System.Math.Round(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000);
                 NameText[1].text = (SaveLoadManager.playerDB.CriticalDegree + 1).ToString() + "단계 크리티컬";
                 // The preview line adds 0.1 to the same formula before rounding.
-                InfoText02[1].text = (System.Math.Round((double)(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 100).ToString() + "% + " + (System.Math.Round((double)(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 1000).ToString() + "%";
-                InfoText01[1].text = (System.Math.Round(SaveLoadManager.playerDB.criticalProbability, 3) * 100).ToString() + "% + " + (System.Math.Round((double)(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000).ToString() + "%";
+                InfoText02[1].text = (System.Math.Round(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 100).ToString() + "% + " + (System.Math.Round(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 1000).ToString() + "%";
+                InfoText01[1].text = (System.Math.Round(SaveLoadManager.playerDB.criticalProbability, 3) * 100).ToString() + "% + " + (System.Math.Round(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000).ToString() + "%";
 
             }
 
@@ -182,17 +182,17 @@ public class UpgradeManager : MonoBehaviour
                 ++SaveLoadManager.playerDB.SuperCriticalProbabilityDegree;
                 // Same formula as the critical upgrade, but driven by
                 // SuperCriticalProbabilityDegree.
-                SaveLoadManager.playerDB.superCriticalProbability = System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3);
-                SaveLoadManager.playerDB.superCriticalComboDamage = (float)(System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000);
+                SaveLoadManager.playerDB.superCriticalProbability = System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3);
+                SaveLoadManager.playerDB.superCriticalComboDamage = (float)(System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000);
                 NameText[3].text = (SaveLoadManager.playerDB.SuperCriticalProbabilityDegree + 1).ToString() + "단계 슈퍼크리티컬 발동";
-                InfoText02[3].text = (System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f) + (System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3)) + 0.0001f, 7) * 100).ToString() + "% + " +
-                    System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 73) +
-                    (System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000) + 10, 2).ToString() + "%";
+                InfoText02[3].text = (System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f + (System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3)) + 0.0001f, 7) * 100).ToString() + "% + " +
+                    System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 73 +
+                    (System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000) + 10, 2).ToString() + "%";
                 // The displayed probability is the stored value × 0.0001, rounded to 7 places,
                 // then × 100 for percent.
                 InfoText01[3].text = (System.Math.Round(SaveLoadManager.playerDB.superCriticalProbability * 0.0001, 7) * 100).ToString() + "%" + " + " +
-                    System.Math.Round((double)((System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f, 7) *
-                    SaveLoadManager.playerDB.superCriticalProbability) + (System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f, 5))), 2).ToString() + "%";
+                    System.Math.Round((System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f, 7) *
+                    SaveLoadManager.playerDB.superCriticalProbability) + (System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f, 5)), 2).ToString() + "%";
             }
             else if (num == 4)
             {
@@ -413,11 +413,11 @@ public class UpgradeManager : MonoBehaviour
         InfoText02[0].text = "초당 " + UIManager.instance.ChangeNumber((SaveLoadManager.playerDB.CPMDegree * DataManager.instance.upgradeCPM[2]).ToString()) + " 사냥";
         // Every text here is rebuilt from the saved degrees on every call, so the labels never
         // depend on earlier purchases.
-        InfoText02[1].text = UIManager.instance.ChangeNumber((System.Math.Round((double)(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 100).ToString()) + "% + " + UIManager.instance.ChangeNumber((System.Math.Round((double)(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 1000).ToString()) + "%";
+        InfoText02[1].text = UIManager.instance.ChangeNumber((System.Math.Round(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 100).ToString()) + "% + " + UIManager.instance.ChangeNumber((System.Math.Round(SaveLoadManager.playerDB.CriticalDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0] + 0.1f, 3) * 1000).ToString()) + "%";
         InfoText02[2].text = "보스 처치보상" + UIManager.instance.ChangeNumber(((SaveLoadManager.playerDB.BossBounsDegree + 1) * DataManager.instance.bossBonus).ToString()) + "배";
-        InfoText02[3].text = UIManager.instance.ChangeNumber((System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f) + (System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3)) + 0.0001f, 7) * 100).ToString()) + "% + " +
-                    UIManager.instance.ChangeNumber(System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 73) +
-                    (System.Math.Round((double)(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f) + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000) + 10, 2).ToString()) + "%";
+        InfoText02[3].text = UIManager.instance.ChangeNumber((System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 0.000073f + (System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3)) + 0.0001f, 7) * 100).ToString()) + "% + " +
+                    UIManager.instance.ChangeNumber(System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * 73 +
+                    (System.Math.Round(SaveLoadManager.playerDB.SuperCriticalProbabilityDegree * DataManager.instance.upgradeCriticalProbability[1] * 0.1f + DataManager.instance.upgradeCriticalProbability[0], 3) * 1000) + 10, 2).ToString()) + "%";
         InfoText02[4].text = UIManager.instance.ChangeNumber((SaveLoadManager.playerDB.SuperCriticalTimeDegree * DataManager.instance.superCriticalTimeBonus + 3).ToString()) + "초";
     }
 
