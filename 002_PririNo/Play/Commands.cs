@@ -92,7 +92,7 @@ public class Commands
     void Assign(string path, string text)
     {
         Resolve(path, out var owner, out var member, out int index);
-        if (index >= 0) { var list = (IList)owner; list[index] = Convert(text, owner.GetType().GetElementType()); }
+        if (index >= 0) ((IList)owner)[index] = Convert(text, owner.GetType().GetElementType());
         else if (member is FieldInfo f) f.SetValue(owner, Convert(text, f.FieldType));
         else ((PropertyInfo)member).SetValue(owner, Convert(text, ((PropertyInfo)member).PropertyType));
     }

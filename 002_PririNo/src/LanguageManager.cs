@@ -76,12 +76,8 @@ public class LanguageManager : MonoBehaviour
     {
         Langs.Clear();
         string[] row = tsv.Split('\n');
-        int rowsLength = row.Length;
-        int colsLength;
-
-        colsLength = row[0].Split('\t').Length;
         //행
-        for (int i = 1; i <= rowsLength - 1; i++)
+        for (int i = 1; i <= row.Length - 1; i++)
         {
             string[] col = row[i].Split('\t');
             Langs.Add(new Lang(columns: col));

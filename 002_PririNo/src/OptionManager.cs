@@ -80,9 +80,8 @@ public class OptionManager : MonoBehaviour
         if (allData.StartsWith("tick"))
         {
             string[] dataList = allData.Split("\n"[0]);
-            int couponNumber = dataList.Length;
 
-            for (int i = 0; i < couponNumber; i++)
+            for (int i = 0; i < dataList.Length; i++)
             {
                 // Each row needs at least three tab-separated columns, and column 2 must parse as
                 // an int, or this throws and stops the coroutine.
@@ -123,9 +122,8 @@ public class OptionManager : MonoBehaviour
         if (allData.StartsWith("tick"))
         {
             string[] dataList = allData.Split("\n"[0]);
-            int recoverLength = dataList.Length;
 
-            for (int i = 1; i < recoverLength; i++)
+            for (int i = 1; i < dataList.Length; i++)
             {
                 string[] recoverData = dataList[i].Split("\t"[0]);
                 // Row 0 is the "tick" header; every other row's first column must parse as an int,
