@@ -47,7 +47,7 @@ public static class Scene
         { "BJChallengeManager.BjNameText", 9 }, { "BJChallengeManager.GemRewardText", 9 }, { "BJChallengeManager.BtnText", 9 }, { "BJChallengeManager.LockFrame", 9 },
     };
 
-    // The Inspector's values that the jobs need.
+    // The Inspector's values the callers need.
     static readonly string[] Values =
     {
         "BJChallengeManager.gradeCount 9", "PlayerManager.playerMaxLv 150", "UpgradeManager.BtnText[5].text 강화하기 (30 Gem)",

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 14, 19, 20: daily reward, messages, my info.
+// Daily reward, messages, my info.
 public class DailyMessageTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10-13: arm fight, rewards fly, player stats, cheats and reset.
+// Arm fight, rewards fly, player stats, cheats and reset.
 public class FightPlayerTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 2-4: HUD numbers, fever, upgrade shop.
+// HUD numbers, fever, upgrade shop.
 public class HudShopTests
 {
     [Fact]

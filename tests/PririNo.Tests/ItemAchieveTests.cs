@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 5-9: items, relic refine, achievements, ad buffs, bench ladder.
+// Items, relic refine, achievements, ad buffs, bench ladder.
 public class ItemAchieveTests
 {
     [Fact]

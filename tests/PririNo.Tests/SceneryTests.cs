@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Jobs 21-25: opponent tables, panels, result arm, camera, background and reminder icons.
+// Opponent tables, panels, result arm, camera, background and reminder icons.
 public class SceneryTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using Xunit;
 
-// Jobs 15-18: daily check, localisation, options, coupons and recovery. Each test serves its own
+// Daily check, localisation, options, coupons and recovery. Each test serves its own
 // sheets (written here) from the sheet server on a free port.
 public class SheetOptionTests : IDisposable
 {

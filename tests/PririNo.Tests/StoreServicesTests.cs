@@ -10,7 +10,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Security;
 using Xunit;
 
-// Jobs 29-31: purchases through the unpaid billing stand-in, gaming services, receipt key data.
+// Purchases through the unpaid billing stand-in, gaming services, receipt key data.
 public class StoreServicesTests
 {
     const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
@@ -26,10 +26,10 @@ public class StoreServicesTests
 
     static string Printed(Action act)
     {
-        var game = Console.Out;
+        var console = Console.Out;
         var output = new StringWriter();
         Console.SetOut(output);
-        try { act(); } finally { Console.SetOut(game); }
+        try { act(); } finally { Console.SetOut(console); }
         return output.ToString();
     }
 

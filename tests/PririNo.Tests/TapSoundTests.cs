@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 26-28: screen tap, sound, gold mode.
+// Screen tap, sound, gold mode.
 public class TapSoundTests
 {
     [Fact]
