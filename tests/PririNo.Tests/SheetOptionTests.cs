@@ -61,12 +61,12 @@ public class SheetOptionTests : IDisposable
     {
         using var game = new Game();
         Assert.Equal("옵션 | 언어 | 확인", game.Get("LanguageManager.OriginalStr"));
-        game.Run("call LanguageManager.GetLang", "frames 1", "call LanguageManager.LocalizeChanged");
+        game.Run("call LanguageManager.GetLang", "frames 1");
         Assert.Equal("3", game.Get("LanguageManager.Langs.Count"));
         var texts = LanguageManager.languageManager.GetComponentsInChildren<UnityEngine.UI.Text>(true);
         Assert.Equal("Options Language OK", string.Join(" ", texts.Select(t => t.text)));
         Sheet("localization/0", "한국어\tEnglish\n옵션\tSettings\n언어\tLanguage\n확인\tOK");
-        game.Run("call LanguageManager.GetLang", "frames 1", "call LanguageManager.LocalizeChanged");
+        game.Run("call LanguageManager.GetLang", "frames 1");
         Assert.Equal("3", game.Get("LanguageManager.Langs.Count"));                       // the new sheet replaces the old rows
         Assert.Equal("Settings", texts[0].text);
     }
